@@ -1,0 +1,511 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using System.Linq;
+
+namespace BrineNor.eDek.FormLib.Forms
+{
+    /// <summary>
+    /// Monthly combined return-and-ledger form. Public fields are filled by the caller. GenXml then
+    /// writes them, together with SprzedazList and ZakupList, as one XML document under the def
+    /// namespace.
+    /// </summary>
+    public class JPKV7M_01 : FormBase, IFormInfo
+    {
+        public string Typ
+        {
+            get
+            {
+                return "JPK_V7M";
+            }
+        }
+        public string Wersja
+        {
+            get
+            {
+                return "01";
+            }
+        }
+        public string KodSystemowy
+        {
+            get
+            {
+                return "JPK_V7M (01)";
+            }
+        }
+        public string WersjaSchemy
+        {
+            get
+            {
+                return "1-1";
+            }
+        }
+
+        /// <summary>
+        /// Written with a time part, e.g. 2020-10-05T14:03:00. The other dates in this form are
+        /// written as date only.
+        /// </summary>
+        public DateTime P01_DataWytworzeniaJPK;
+        public string P02_NazwaSystemu = "eDek";
+        /// <summary>
+        /// Written as a plain number under CelZlozenia. The default of 1 applies unless the caller
+        /// sets another value.
+        /// </summary>
+        public int P03_CelZlozenia = 1;
+        public string P04_KodUrzędu = "";
+        public int P05_Rok;
+        public int P06_Miesiac;
+
+        public string P06_NIP;
+        public string P07_ImiePierwsze;
+        public string P07_Nazwisko;
+        public DateTime P07_DataUrodzenia;
+        public string P07_PelnaNazwa;
+        public string P08_Email;
+        public string P09_Telefon;
+
+        /// <summary>
+        /// P10 to P69 are the declaration positions. GenXml writes each one under P_NN, in numeric
+        /// order, including zero values and false flags.
+        /// </summary>
+        public decimal P10;
+        public decimal P11;
+        public decimal P12;
+        public decimal P13;
+        public decimal P14;
+        public decimal P15;
+        public decimal P16;
+        public decimal P17;
+        public decimal P18;
+        public decimal P19;
+        public decimal P20;
+        public decimal P21;
+        public decimal P22;
+        public decimal P23;
+        public decimal P24;
+        public decimal P25;
+        public decimal P26;
+        public decimal P27;
+        public decimal P28;
+        public decimal P29;
+        public decimal P30;
+        public decimal P31;
+        public decimal P32;
+        public decimal P33;
+        public decimal P34;
+        public decimal P35;
+        public decimal P36;
+        public decimal P37;
+        public decimal P38;
+        public decimal P39;
+        public decimal P40;
+        public decimal P41;
+        public decimal P42;
+        public decimal P43;
+        public decimal P44;
+        public decimal P45;
+        public decimal P46;
+        public decimal P47;
+        public decimal P48;
+        public decimal P49;
+        public decimal P50;
+        public decimal P51;
+        public decimal P52;
+        public decimal P53;
+        public decimal P54;
+        public bool P55;
+        public bool P56;
+        public bool P57;
+        public bool P58;
+        public bool P59;
+        public decimal P60;
+        public decimal P61;
+        public decimal P62;
+        public bool P63;
+        public bool P64;
+        public bool P65;
+        public bool P66;
+        public bool P67;
+        public decimal P68;
+        public decimal P69;
+        /// <summary>
+        /// Written as P_ORDZU, the last child of PozycjeSzczegolowe.
+        /// </summary>
+        public string P70_ORDZU; 
+
+        /// <summary>
+        /// Every element name below is qualified with this namespace. An element written without it
+        /// would not match the rest of the document.
+        /// </summary>
+        XNamespace def = XNamespace.Get("http://crd.gov.pl/wzor/2020/05/08/9393/");
+
+
+        /// <summary>
+        /// Builds the document with XWriter. Each StartElement must be matched by one CloseElement.
+        /// Children appear in the order of the calls, so reordering calls reorders the output
+        /// elements.
+        /// </summary>
+        protected override XElement GenXml()
+        {
+            var p = new XWriter();
+            p.CreateDocument(def + "JPK");
+
+            // This header block must be closed before Podmiot1 is opened, so that Podmiot1 is a
+            // sibling of the header and not its child.
+            p.StartElement(def + "Naglowek");
+            p.StartElement(def + "KodFormularza");
+            p.AddAttribute("kodSystemowy", "JPK_V7M (1)");
+            p.AddAttribute("wersjaSchemy", "1-2E");
+            p.AddText("JPK_VAT");
+            p.CloseElement();
+            p.AddElement(def + "WariantFormularza", "1");
+            // The custom format uses a literal T between date and time, and HH for the 24-hour
+            // clock.
+            p.AddElement(def + "DataWytworzeniaJPK", P01_DataWytworzeniaJPK.ToString("yyyy-MM-ddTHH:mm:ss"));
+            p.AddElement(def + "NazwaSystemu", P02_NazwaSystemu);
+            p.AddElement(def + "CelZlozenia", P03_CelZlozenia);
+            p.AddElement(def + "KodUrzedu", P04_KodUrzędu);
+            p.AddElement(def + "Rok", P05_Rok);
+            p.AddElement(def + "Miesiac", P06_Miesiac);
+            p.CloseElement();
+            // Podmiot1 carries the rola attribute and wraps a nested OsobaNiefizyczna, so two
+            // CloseElement calls follow.
+            p.StartElement(def + "Podmiot1");
+            p.AddAttribute("rola", "Podatnik");
+            p.StartElement(def + "OsobaNiefizyczna");
+            p.AddElement(def + "NIP", P06_NIP);
+            p.AddElement(def + "PelnaNazwa", P07_PelnaNazwa);
+            // Email and Telefon are always written here, even when null or empty, unlike the
+            // optional Email in the older ledger form.
+            p.AddElement(def + "Email", P08_Email);
+            p.AddElement(def + "Telefon", P09_Telefon);
+            p.CloseElement();
+            p.CloseElement();
+
+            // Deklaracja has its own Naglowek, separate from the document header, and is closed
+            // only after Pouczenia.
+            p.StartElement(def + "Deklaracja");
+            p.StartElement(def + "Naglowek");
+            p.StartElement(def + "KodFormularzaDekl");
+            p.AddAttribute("kodSystemowy", "VAT-7 (21)");
+            p.AddAttribute("kodPodatku", "VAT");
+            p.AddAttribute("rodzajZobowiazania", "Z");
+            p.AddAttribute("wersjaSchemy", "1-2E");
+            p.AddText("VAT-7");
+            p.CloseElement();
+            p.AddElement(def + "WariantFormularza", "21");
+            p.CloseElement();
+
+            // Position elements are written one after another, and their order is part of the
+            // output. A new position belongs at its numeric place, not at the end.
+            p.StartElement(def + "PozycjeSzczegolowe");
+            p.AddElement(def + "P_10", P10);
+            p.AddElement(def + "P_11", P11);
+            p.AddElement(def + "P_12", P12);
+            p.AddElement(def + "P_13", P13);
+            p.AddElement(def + "P_14", P14);
+            p.AddElement(def + "P_15", P15);
+            p.AddElement(def + "P_16", P16);
+            p.AddElement(def + "P_17", P17);
+            p.AddElement(def + "P_18", P18);
+            p.AddElement(def + "P_19", P19);
+            p.AddElement(def + "P_20", P20);
+            p.AddElement(def + "P_21", P21);
+            p.AddElement(def + "P_22", P22);
+            p.AddElement(def + "P_23", P23);
+            p.AddElement(def + "P_24", P24);
+            p.AddElement(def + "P_25", P25);
+            p.AddElement(def + "P_26", P26);
+            p.AddElement(def + "P_27", P27);
+            p.AddElement(def + "P_28", P28);
+            p.AddElement(def + "P_29", P29);
+            p.AddElement(def + "P_30", P30);
+            p.AddElement(def + "P_31", P31);
+            p.AddElement(def + "P_32", P32);
+            p.AddElement(def + "P_33", P33);
+            p.AddElement(def + "P_34", P34);
+            p.AddElement(def + "P_35", P35);
+            p.AddElement(def + "P_36", P36);
+            p.AddElement(def + "P_37", P37);
+            p.AddElement(def + "P_38", P38);
+            p.AddElement(def + "P_39", P39);
+            p.AddElement(def + "P_40", P40);
+            p.AddElement(def + "P_41", P41);
+            p.AddElement(def + "P_42", P42);
+            p.AddElement(def + "P_43", P43);
+            p.AddElement(def + "P_44", P44);
+            p.AddElement(def + "P_45", P45);
+            p.AddElement(def + "P_46", P46);
+            p.AddElement(def + "P_47", P47);
+            p.AddElement(def + "P_48", P48);
+            p.AddElement(def + "P_49", P49);
+            p.AddElement(def + "P_50", P50);
+            p.AddElement(def + "P_51", P51);
+            p.AddElement(def + "P_52", P52);
+            p.AddElement(def + "P_53", P53);
+            p.AddElement(def + "P_54", P54);
+            p.AddElement(def + "P_55", P55);
+            p.AddElement(def + "P_56", P56);
+            p.AddElement(def + "P_57", P57);
+            p.AddElement(def + "P_58", P58);
+            p.AddElement(def + "P_59", P59);
+            p.AddElement(def + "P_60", P60);
+            p.AddElement(def + "P_61", P61);
+            p.AddElement(def + "P_62", P62);
+            p.AddElement(def + "P_63", P63);
+            p.AddElement(def + "P_64", P64);
+            p.AddElement(def + "P_65", P65);
+            p.AddElement(def + "P_66", P66);
+            p.AddElement(def + "P_67", P67);
+            p.AddElement(def + "P_68", P68);
+            p.AddElement(def + "P_69", P69);
+            p.AddElement(def + "P_ORDZU", P70_ORDZU);
+            p.CloseElement();
+
+            // Written inside Deklaracja, after PozycjeSzczegolowe. The CloseElement that follows
+            // ends Deklaracja.
+            p.AddElement(def + "Pouczenia", "1");
+            p.CloseElement();
+
+            // Ewidencja holds all sales rows, the sales control block, all purchase rows and the
+            // purchase control block, in that order.
+            p.StartElement(def + "Ewidencja");
+            foreach (var s in SprzedazList)
+            {
+                p.StartElement(def + "SprzedazWiersz");
+                p.AddElement(def + "LpSprzedazy", s.P01_LpSprzedazy);
+                p.AddElement(def + "KodKrajuNadaniaTIN", s.P02_KodKrajuNadaniaTIN);
+                p.AddElement(def + "NrKontrahenta", s.P03_NrKontrahenta);
+                p.AddElement(def + "NazwaKontrahenta", s.P04_NazwaKontrahenta);
+                p.AddElement(def + "DowodSprzedazy", s.P05_DowodSprzedazy);
+                // "yyy" writes at least three year digits. For four-digit years the result is the
+                // same as yyyy, e.g. 2020-10-05.
+                p.AddElement(def + "DataWystawienia", s.P06_DataWystawienia.ToString("yyy-MM-dd"));
+                // DateTime.MinValue is the default of an unset field, so a row without a sale date
+                // simply omits DataSprzedazy.
+                if (s.P07_DataSprzedazy != DateTime.MinValue)
+                    p.AddElement(def + "DataSprzedazy", s.P07_DataSprzedazy.ToString("yyy-MM-dd"));
+                p.AddElement(def + "TypDokumentu", s.P08_TypDokumentu);
+                // GTU and procedure flags are always written, false included, unlike the amount
+                // fields below.
+                p.AddElement(def + "GTU_01", s.P09_GTU_01);
+                p.AddElement(def + "GTU_02", s.P10_GTU_02);
+                p.AddElement(def + "GTU_03", s.P11_GTU_03);
+                p.AddElement(def + "GTU_04", s.P12_GTU_04);
+                p.AddElement(def + "GTU_05", s.P13_GTU_05);
+                p.AddElement(def + "GTU_06", s.P14_GTU_06);
+                p.AddElement(def + "GTU_07", s.P15_GTU_07);
+                p.AddElement(def + "GTU_08", s.P16_GTU_08);
+                p.AddElement(def + "GTU_09", s.P17_GTU_09);
+                p.AddElement(def + "GTU_10", s.P18_GTU_10);
+                p.AddElement(def + "GTU_11", s.P19_GTU_11);
+                p.AddElement(def + "GTU_12", s.P20_GTU_12);
+                p.AddElement(def + "GTU_13", s.P21_GTU_13);
+                p.AddElement(def + "SW", s.P22_SW);
+                p.AddElement(def + "EE", s.P23_EE);
+                p.AddElement(def + "TP", s.P24_TP);
+                p.AddElement(def + "TT_WNT", s.P25_TT_WNT);
+                p.AddElement(def + "TT_D", s.P26_TT_D);
+                p.AddElement(def + "MR_T", s.P27_MR_T);
+                p.AddElement(def + "MR_UZ", s.P28_MR_UZ);
+                p.AddElement(def + "I_42", s.P29_I_42);
+                p.AddElement(def + "I_63", s.P30_I_63);
+                p.AddElement(def + "B_SPV", s.P31_B_SPV);
+                p.AddElement(def + "B_SPV_DOSTAWA", s.P32_B_SPV_DOSTAWA);
+                p.AddElement(def + "B_MPV_PROWIZJA", s.P33_B_MPV_PROWIZJA);
+                p.AddElement(def + "MPP", s.P34_MPP);
+                p.AddElement(def + "KorektaPodstawyOpodt", s.P35_KorektaPodstOpodatk);
+                // Single amounts K_10 to K_14 are written only when non-zero.
+                if (s.P36_K10 != 0) p.AddElement(def + "K_10", s.P36_K10);
+                if (s.P37_K11 != 0) p.AddElement(def + "K_11", s.P37_K11);
+                if (s.P38_K12 != 0) p.AddElement(def + "K_12", s.P38_K12);
+                if (s.P39_K13 != 0) p.AddElement(def + "K_13", s.P39_K13);
+                if (s.P40_K14 != 0) p.AddElement(def + "K_14", s.P40_K14);
+                // Base and tax come as pairs: if either value is non-zero, both are written, e.g.
+                // K_15 = 100, K_16 = 0 gives two elements.
+                if (s.P41_K15 != 0 || s.P42_K16 != 0)
+                {
+                    p.AddElement(def + "K_15", s.P41_K15);
+                    p.AddElement(def + "K_16", s.P42_K16);
+                }
+                if (s.P43_K17 != 0 || s.P44_K18 != 0)
+                {
+                    p.AddElement(def + "K_17", s.P43_K17);
+                    p.AddElement(def + "K_18", s.P44_K18);
+                }
+                if (s.P45_K19 != 0 || s.P46_K20 != 0)
+                {
+                    p.AddElement(def + "K_19", s.P45_K19);
+                    p.AddElement(def + "K_20", s.P46_K20);
+                }
+                p.CloseElement();
+            }
+
+            // Control block for the sales rows. The count covers every row in SprzedazList. An
+            // empty list gives 0 rows and a tax total of 0.
+            p.StartElement(def + "SprzedazCtrl");
+            p.AddElement(def + "LiczbaWierszySprzedazy", SprzedazList.Count());
+            // Tax due is the sum of P46_K20 alone over all rows, including rows where K_20 was
+            // omitted as zero. Example: rows with 100.00 and 23.00 give 123.00.
+            p.AddElement(def + "PodatekNalezny", SprzedazList.Sum(s => s.P46_K20));
+            p.CloseElement();
+
+            foreach (var z in ZakupList)
+            {
+                // Unlike sales rows, every purchase amount K_40 to K_47 is written, zero included.
+                p.StartElement(def + "ZakupWiersz");
+                p.AddElement(def + "LpZakupu", z.P01_LpZakupu);
+                p.AddElement(def + "KodKrajuNadaniaTIN", z.P02_KodKrajuNadaniaTIN);
+                p.AddElement(def + "NrDostawcy", z.P03_NrDostawcy);
+                p.AddElement(def + "NazwaDostawcy", z.P04_NazwaDostawcy);
+                p.AddElement(def + "DowodZakupu", z.P05_DowodZakupu);
+                p.AddElement(def + "DataZakupu", z.P06_DataZakupu.ToString("yyy-MM-dd"));
+                // As for sales, an unset receipt date (DateTime.MinValue) omits DataWplywu.
+                if (z.P07_DataWplywu != DateTime.MinValue)
+                    p.AddElement(def + "DataWplywu", z.P07_DataWplywu.ToString("yyy-MM-dd"));
+                p.AddElement(def + "DokumentZakupu", z.P08_DokumentZakupu);
+                p.AddElement(def + "MPP", z.P09_MPP);
+                p.AddElement(def + "IMP", z.P10_IMP);
+                p.AddElement(def + "K_40", z.P11_K40);
+                p.AddElement(def + "K_41", z.P12_K41);
+                p.AddElement(def + "K_42", z.P13_K42);
+                p.AddElement(def + "K_43", z.P14_K43);
+                p.AddElement(def + "K_44", z.P15_K44);
+                p.AddElement(def + "K_45", z.P16_K45);
+                p.AddElement(def + "K_46", z.P17_K46);
+                p.AddElement(def + "K_47", z.P18_K47);
+                p.AddElement(def + "ZakupVAT_Marza", z.P19_ZakupVAT_Marza);
+                p.CloseElement();
+            }
+
+            // Deductible tax is the sum of P17_K46 only. Example: 46.00 and 4.60 give 50.60. An
+            // empty list gives 0 rows and 0.
+            p.StartElement(def + "ZakupCtrl");
+            p.AddElement(def + "LiczbaWierszyZakupow", ZakupList.Count);
+            p.AddElement(def + "PodatekNaliczony", ZakupList.Sum(z => z.P17_K46));
+            p.CloseElement();
+            // The first CloseElement ends ZakupCtrl and this one ends Ewidencja. The next one ends
+            // the JPK root.
+            p.CloseElement();
+
+            p.CloseElement();
+
+            return p.root;
+        }
+
+
+
+        public List<SprzedazWiersz> SprzedazList { get; } = new List<SprzedazWiersz>();
+
+        /// <summary>
+        /// One sales ledger row. Only the fields read in GenXml reach the output.
+        /// </summary>
+        public class SprzedazWiersz
+        {
+            public int P01_LpSprzedazy;
+            public string P02_KodKrajuNadaniaTIN;
+            public string P03_NrKontrahenta;
+            public string P04_NazwaKontrahenta;
+            public string P05_DowodSprzedazy;
+            public DateTime P06_DataWystawienia;
+            public DateTime P07_DataSprzedazy;
+            public string P08_TypDokumentu;
+            public bool P09_GTU_01;
+            public bool P10_GTU_02;
+            public bool P11_GTU_03;
+            public bool P12_GTU_04;
+            public bool P13_GTU_05;
+            public bool P14_GTU_06;
+            public bool P15_GTU_07;
+            public bool P16_GTU_08;
+            public bool P17_GTU_09;
+            public bool P18_GTU_10;
+            public bool P19_GTU_11;
+            public bool P20_GTU_12;
+            public bool P21_GTU_13;
+            public bool P22_SW;
+            public bool P23_EE;
+            public bool P24_TP;
+            public bool P25_TT_WNT;
+            public bool P26_TT_D;
+            public bool P27_MR_T;
+            public bool P28_MR_UZ;
+            public bool P29_I_42;
+            public bool P30_I_63;
+            public bool P31_B_SPV;
+            public bool P32_B_SPV_DOSTAWA;
+            public bool P33_B_MPV_PROWIZJA;
+            public bool P34_MPP;
+            public bool P35_KorektaPodstOpodatk;
+            public decimal P36_K10;
+            public decimal P37_K11;
+            public decimal P38_K12;
+            public decimal P39_K13;
+            public decimal P40_K14;
+            public decimal P41_K15;
+            public decimal P42_K16;
+            public decimal P43_K17;
+            public decimal P44_K18;
+            public decimal P45_K19;
+            public decimal P46_K20;
+            public decimal P47_K21;
+            public decimal P48_K22;
+            public decimal P49_K23;
+            public decimal P50_K24;
+            public decimal P51_K25;
+            public decimal P52_K26;
+            public decimal P53_K27;
+            public decimal P54_K28;
+            public decimal P55_K29;
+            public decimal P56_K30;
+            public decimal P57_K31;
+            public decimal P58_K32;
+            public decimal P59_K33;
+            public decimal P60_K34;
+            public decimal P61_K35;
+            public decimal P62_K36;
+            public decimal P63_SprzedazVAT_Marza;
+        }
+
+
+        public List<ZakupWiersz> ZakupList { get; } = new List<ZakupWiersz>();
+
+        /// <summary>
+        /// One purchase ledger row. Only the fields read in GenXml reach the output.
+        /// </summary>
+        public class ZakupWiersz
+        {
+            public int P01_LpZakupu;
+            public string P02_KodKrajuNadaniaTIN;
+            public string P03_NrDostawcy;
+            public string P04_NazwaDostawcy;
+            public string P05_DowodZakupu;
+            public DateTime P06_DataZakupu;
+            public DateTime P07_DataWplywu;
+            public string P08_DokumentZakupu;
+            public bool P09_MPP;
+            public bool P10_IMP;
+            public decimal P11_K40;
+            public decimal P12_K41;
+            public decimal P13_K42;
+            public decimal P14_K43;
+            public decimal P15_K44;
+            public decimal P16_K45;
+            public decimal P17_K46;
+            public decimal P18_K47;
+            public decimal P19_ZakupVAT_Marza;
+        }
+
+
+
+
+
+        /// <summary>
+        /// Reads a document back into this form through the generic FormBase parser.
+        /// </summary>
+        public static JPKV7M_01 Parse(string xml)
+        {
+            return Parse<JPKV7M_01>(xml);
+        }
+    }
+}

@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using System.Linq;
+
+namespace BrineNor.eDek.FormLib.Forms
+{
+    /// <summary>
+    /// Older ledger-only form. It has header, taxpayer, sales rows with a control block, and
+    /// purchase rows with a control block, all direct children of the JPK root and with no
+    /// declaration part.
+    /// </summary>
+    public class JPKVAT_03 : FormBase, IFormInfo
+    {
+        public string Typ
+        {
+            get
+            {
+                return "JPK_VAT";
+            }
+        }
+        public string Wersja
+        {
+            get
+            {
+                return "3";
+            }
+        }
+        public string KodSystemowy
+        {
+            get
+            {
+                return "JPK_VAT (3)";
+            }
+        }
+        public string WersjaSchemy
+        {
+            get
+            {
+                return "1-1";
+            }
+        }
+
+        public int P01_CelZlozenia = 1;
+        public DateTime P02_DataWytworzeniaJPK;
+        public DateTime P03_DataOd;
+        public DateTime P04_DataDo;
+        public string P05_NazwaSystemu = "eDek";
+
+        public string P06_NIP;
+        public string P07_PelnaNazwa;
+        public string P08_Email;
+
+        /// <summary>
+        /// All elements are written in the def namespace. etd is declared here but no element in
+        /// GenXml uses it.
+        /// </summary>
+        XNamespace def = XNamespace.Get("http://jpk.mf.gov.pl/wzor/2017/11/13/1113/");
+        XNamespace etd = XNamespace.Get("http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2016/01/25/eD/DefinicjeTypy/");
+
+        /// <summary>
+        /// Element order follows the call order, and every StartElement is matched by one
+        /// CloseElement before p.root is returned.
+        /// </summary>
+        protected override XElement GenXml()
+        {
+            var p = new XWriter();
+            p.CreateDocument(def + "JPK");
+
+            p.StartElement(def + "Naglowek");
+            p.StartElement(def + "KodFormularza");
+            p.AddAttribute("kodSystemowy", "JPK_VAT (3)");
+            p.AddAttribute("wersjaSchemy", "1-1");
+            p.AddText("JPK_VAT");
+            p.CloseElement();
+            p.AddElement(def + "WariantFormularza", "3");
+            p.AddElement(def + "CelZlozenia", P01_CelZlozenia);
+            // Creation time is written with a time part. DataOd and DataDo are written as dates
+            // only.
+            p.AddElement(def + "DataWytworzeniaJPK", P02_DataWytworzeniaJPK.ToString("yyyy-MM-ddTHH:mm:ss"));
+            p.AddElement(def + "DataOd", P03_DataOd.ToString("yyyy-MM-dd"));
+            p.AddElement(def + "DataDo", P04_DataDo.ToString("yyyy-MM-dd"));
+            p.AddElement(def + "NazwaSystemu", P05_NazwaSystemu);
+            p.CloseElement();
+
+            p.StartElement(def + "Podmiot1");
+            p.AddElement(def + "NIP", P06_NIP);
+            p.AddElement(def + "PelnaNazwa", P07_PelnaNazwa);
+            // Email is written only when non-null and non-empty. Otherwise the element is left out
+            // completely.
+            if (!String.IsNullOrEmpty(P08_Email))
+            {
+                p.AddElement(def + "Email", P08_Email);
+            }
+            p.CloseElement();
+
+            // Sales rows sit directly under the root in this form, not inside an Ewidencja block.
+            foreach (var s in SprzedazList)
+            {
+                p.StartElement(def + "SprzedazWiersz");
+                p.AddElement(def + "LpSprzedazy", s.P01_LpSprzedazy);
+                p.AddElement(def + "NrKontrahenta", s.P02_NrKontrahenta);
+                p.AddElement(def + "NazwaKontrahenta", s.P03_NazwaKontrahenta);
+                p.AddElement(def + "AdresKontrahenta", s.P04_AdresKontrahenta);
+                p.AddElement(def + "DowodSprzedazy", s.P05_DowodSprzedazy);
+                p.AddElement(def + "DataWystawienia", s.P06_DataWystawienia.ToString("yyy-MM-dd"));
+                // An unset DataSprzedazy (DateTime.MinValue) is left out.
+                if (s.P07_DataSprzedazy != DateTime.MinValue) p.AddElement(def + "DataSprzedazy", s.P07_DataSprzedazy.ToString("yyy-MM-dd"));
+                // Single amounts are written only when non-zero. The K_15/K_16, K_17/K_18 and
+                // K_19/K_20 pairs are written together when either half is non-zero.
+                if (s.P08_K10 != 0) p.AddElement(def + "K_10", s.P08_K10);
+                if (s.P09_K11 != 0) p.AddElement(def + "K_11", s.P09_K11);
+                if (s.P10_K12 != 0) p.AddElement(def + "K_12", s.P10_K12);
+                if (s.P11_K13 != 0) p.AddElement(def + "K_13", s.P11_K13);
+                if (s.P12_K14 != 0) p.AddElement(def + "K_14", s.P12_K14);
+                if (s.P13_K15 != 0 || s.P14_K16 != 0)
+                {
+                    p.AddElement(def + "K_15", s.P13_K15);
+                    p.AddElement(def + "K_16", s.P14_K16);
+                }
+                if (s.P15_K17 != 0 || s.P16_K18 != 0)
+                {
+                    p.AddElement(def + "K_17", s.P15_K17);
+                    p.AddElement(def + "K_18", s.P16_K18);
+                }
+                if (s.P17_K19 != 0 || s.P18_K20 != 0)
+                {
+                    p.AddElement(def + "K_19", s.P17_K19);
+                    p.AddElement(def + "K_20", s.P18_K20);
+                }
+                p.CloseElement();
+            }
+
+            // The row count covers all of SprzedazList. The tax due is the sum of P18_K20 over all
+            // rows, e.g. 23.00 + 8.00 = 31.00. An empty list gives 0 and 0.
+            p.StartElement(def + "SprzedazCtrl");
+            p.AddElement(def + "LiczbaWierszySprzedazy", SprzedazList.Count());
+            p.AddElement(def + "PodatekNalezny", SprzedazList.Sum(s => s.P18_K20));
+            p.CloseElement();
+
+            foreach (var z in ZakupList)
+            {
+                p.StartElement(def + "ZakupWiersz");
+                p.AddElement(def + "LpZakupu", z.P01_LpZakupu);
+                p.AddElement(def + "NrDostawcy", z.P02_NrDostawcy);
+                p.AddElement(def + "NazwaDostawcy", z.P03_NazwaDostawcy);
+                p.AddElement(def + "AdresDostawcy", z.P04_AdresDostawcy);
+                p.AddElement(def + "DowodZakupu", z.P05_DowodZakupu);
+                p.AddElement(def + "DataZakupu", z.P06_DataZakupu.ToString("yyy-MM-dd"));
+                if (z.P07_DataWplywu != DateTime.MinValue) p.AddElement(def + "DataWplywu", z.P07_DataWplywu.ToString("yyy-MM-dd"));
+                // Only K_45 and K_46 are written for a purchase row, both even when zero.
+                p.AddElement(def + "K_45", z.P10_K45);
+                p.AddElement(def + "K_46", z.P11_K46);
+                p.CloseElement();
+            }
+
+            // Deductible tax is the sum of P11_K46 across ZakupList, e.g. 23.00 + 11.50 = 34.50.
+            // An empty list gives 0 rows and 0.
+            p.StartElement(def + "ZakupCtrl");
+            p.AddElement(def + "LiczbaWierszyZakupow", ZakupList.Count);
+            p.AddElement(def + "PodatekNaliczony", ZakupList.Sum(z=>z.P11_K46));
+            p.CloseElement();
+
+            // Closes the JPK root that CreateDocument opened.
+            p.CloseElement();
+
+            return p.root;
+        }
+
+
+
+        public List<SprzedazWiersz> SprzedazList { get; } = new List<SprzedazWiersz>();
+
+        public class SprzedazWiersz
+        {
+            public int P01_LpSprzedazy;
+            public string P02_NrKontrahenta;
+            public string P03_NazwaKontrahenta;
+            public string P04_AdresKontrahenta;
+            public string P05_DowodSprzedazy;
+            public DateTime P06_DataWystawienia;
+            public DateTime P07_DataSprzedazy;
+            public decimal P08_K10;
+            public decimal P09_K11;
+            public decimal P10_K12;
+            public decimal P11_K13;
+            public decimal P12_K14;
+            public decimal P13_K15;
+            public decimal P14_K16;
+            public decimal P15_K17;
+            public decimal P16_K18;
+            public decimal P17_K19;
+            public decimal P18_K20;
+            public decimal P19_K21;
+            public decimal P20_K22;
+            public decimal P21_K23;
+            public decimal P22_K24;
+            public decimal P23_K25;
+            public decimal P24_K26;
+            public decimal P25_K27;
+            public decimal P26_K28;
+            public decimal P27_K29;
+            public decimal P28_K30;
+            public decimal P29_K31;
+            public decimal P30_K32;
+            public decimal P31_K33;
+            public decimal P32_K34;
+            public decimal P33_K35;
+            public decimal P34_K36;
+            public decimal P35_K37;
+            public decimal P36_K38;
+            public decimal P37_K39;
+        }
+
+
+        public List<ZakupWiersz> ZakupList { get; } = new List<ZakupWiersz>();
+
+        public class ZakupWiersz
+        {
+            public int P01_LpZakupu;
+            public string P02_NrDostawcy;
+            public string P03_NazwaDostawcy;
+            public string P04_AdresDostawcy;
+            public string P05_DowodZakupu;
+            public DateTime P06_DataZakupu;
+            public DateTime P07_DataWplywu;
+            public decimal P08_K43;
+            public decimal P09_K44;
+            public decimal P10_K45;
+            public decimal P11_K46;
+            public decimal P12_K47;
+            public decimal P13_K48;
+            public decimal P14_K49;
+            public decimal P15_K50;
+        }
+
+
+
+
+
+        /// <summary>
+        /// Reads a document back into this form through the generic FormBase parser.
+        /// </summary>
+        public static JPKVAT_03 Parse(string xml)
+        {
+            return Parse<JPKVAT_03>(xml);
+        }
+    }
+}
