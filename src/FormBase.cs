@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace BrineNor.eDek.FormLib
@@ -37,6 +39,52 @@ namespace BrineNor.eDek.FormLib
             var result = new T();
             result.LoadXml(xml);
             return result;
+        }
+        /// <summary>
+        /// Maps the form's public read/write properties by name, in declaration order: one child
+        /// element per property under an element named after the class.
+        /// </summary>
+        protected virtual XElement GenXml()
+        {
+            return new XElement(GetType().Name,
+                GetType().GetProperties().Where(p => p.CanRead && p.CanWrite)
+                    .Select(p => new { p.Name, Value = p.GetValue(this) })
+                    .Where(p => p.Value != null)
+                    .Select(p => new XElement(p.Name, p.Value)));
+        }
+        protected virtual void ParseXml(XElement xdoc)
+        {
+            foreach (var p in GetType().GetProperties().Where(p => p.CanRead && p.CanWrite))
+            {
+                XElement xe = xdoc.Element(p.Name);
+                if (xe == null)
+                    continue;
+                if (p.PropertyType == typeof(int))
+                    p.SetValue(this, (int)xe);
+                else if (p.PropertyType == typeof(decimal))
+                    p.SetValue(this, (decimal)xe);
+                else if (p.PropertyType == typeof(DateTime))
+                    p.SetValue(this, (DateTime)xe);
+                else
+                    p.SetValue(this, xe.Value);
+            }
+        }
+        public virtual string ToCsvString()
+        {
+            var c = new CsvWriter();
+            foreach (var p in GetType().GetProperties().Where(p => p.CanRead && p.CanWrite))
+            {
+                object v = p.GetValue(this);
+                if (v is int)
+                    c.AppendField((int)v);
+                else if (v is decimal)
+                    c.AppendField((decimal)v);
+                else if (v is DateTime)
+                    c.AppendField((DateTime)v);
+                else
+                    c.AppendField((string)v);
+            }
+            return c.ToString();
         }
     }
 }

@@ -393,6 +393,167 @@ namespace BrineNor.eDek.FormLib.Forms
             return p.root;
         }
 
+        /// <summary>
+        /// Reads a document in the shape GenXml writes, element for element. Amounts left out as
+        /// zero read as 0, and an absent DataSprzedazy or DataWplywu stays DateTime.MinValue.
+        /// </summary>
+        protected override void ParseXml(XElement xdoc)
+        {
+            XElement x = xdoc.Element(def + "Naglowek");
+            P01_DataWytworzeniaJPK = x.GetElementAsDateTime(def + "DataWytworzeniaJPK");
+            P02_NazwaSystemu = x.GetElementAsString(def + "NazwaSystemu");
+            P03_CelZlozenia = x.GetElementAsInt(def + "CelZlozenia");
+            P04_KodUrzędu = x.GetElementAsString(def + "KodUrzedu");
+            P05_Rok = x.GetElementAsInt(def + "Rok");
+            P06_Miesiac = x.GetElementAsInt(def + "Miesiac");
+
+            x = xdoc.Element(def + "Podmiot1").Element(def + "OsobaNiefizyczna");
+            P06_NIP = x.GetElementAsString(def + "NIP");
+            P07_PelnaNazwa = x.GetElementAsString(def + "PelnaNazwa");
+            P08_Email = x.GetElementAsString(def + "Email");
+            P09_Telefon = x.GetElementAsString(def + "Telefon");
+
+            x = xdoc.Element(def + "Deklaracja").Element(def + "PozycjeSzczegolowe");
+            P10 = x.GetElementAsDecimal(def + "P_10");
+            P11 = x.GetElementAsDecimal(def + "P_11");
+            P12 = x.GetElementAsDecimal(def + "P_12");
+            P13 = x.GetElementAsDecimal(def + "P_13");
+            P14 = x.GetElementAsDecimal(def + "P_14");
+            P15 = x.GetElementAsDecimal(def + "P_15");
+            P16 = x.GetElementAsDecimal(def + "P_16");
+            P17 = x.GetElementAsDecimal(def + "P_17");
+            P18 = x.GetElementAsDecimal(def + "P_18");
+            P19 = x.GetElementAsDecimal(def + "P_19");
+            P20 = x.GetElementAsDecimal(def + "P_20");
+            P21 = x.GetElementAsDecimal(def + "P_21");
+            P22 = x.GetElementAsDecimal(def + "P_22");
+            P23 = x.GetElementAsDecimal(def + "P_23");
+            P24 = x.GetElementAsDecimal(def + "P_24");
+            P25 = x.GetElementAsDecimal(def + "P_25");
+            P26 = x.GetElementAsDecimal(def + "P_26");
+            P27 = x.GetElementAsDecimal(def + "P_27");
+            P28 = x.GetElementAsDecimal(def + "P_28");
+            P29 = x.GetElementAsDecimal(def + "P_29");
+            P30 = x.GetElementAsDecimal(def + "P_30");
+            P31 = x.GetElementAsDecimal(def + "P_31");
+            P32 = x.GetElementAsDecimal(def + "P_32");
+            P33 = x.GetElementAsDecimal(def + "P_33");
+            P34 = x.GetElementAsDecimal(def + "P_34");
+            P35 = x.GetElementAsDecimal(def + "P_35");
+            P36 = x.GetElementAsDecimal(def + "P_36");
+            P37 = x.GetElementAsDecimal(def + "P_37");
+            P38 = x.GetElementAsDecimal(def + "P_38");
+            P39 = x.GetElementAsDecimal(def + "P_39");
+            P40 = x.GetElementAsDecimal(def + "P_40");
+            P41 = x.GetElementAsDecimal(def + "P_41");
+            P42 = x.GetElementAsDecimal(def + "P_42");
+            P43 = x.GetElementAsDecimal(def + "P_43");
+            P44 = x.GetElementAsDecimal(def + "P_44");
+            P45 = x.GetElementAsDecimal(def + "P_45");
+            P46 = x.GetElementAsDecimal(def + "P_46");
+            P47 = x.GetElementAsDecimal(def + "P_47");
+            P48 = x.GetElementAsDecimal(def + "P_48");
+            P49 = x.GetElementAsDecimal(def + "P_49");
+            P50 = x.GetElementAsDecimal(def + "P_50");
+            P51 = x.GetElementAsDecimal(def + "P_51");
+            P52 = x.GetElementAsDecimal(def + "P_52");
+            P53 = x.GetElementAsDecimal(def + "P_53");
+            P54 = x.GetElementAsDecimal(def + "P_54");
+            P55 = (bool)x.Element(def + "P_55");
+            P56 = (bool)x.Element(def + "P_56");
+            P57 = (bool)x.Element(def + "P_57");
+            P58 = (bool)x.Element(def + "P_58");
+            P59 = (bool)x.Element(def + "P_59");
+            P60 = x.GetElementAsDecimal(def + "P_60");
+            P61 = x.GetElementAsDecimal(def + "P_61");
+            P62 = x.GetElementAsDecimal(def + "P_62");
+            P63 = (bool)x.Element(def + "P_63");
+            P64 = (bool)x.Element(def + "P_64");
+            P65 = (bool)x.Element(def + "P_65");
+            P66 = (bool)x.Element(def + "P_66");
+            P67 = (bool)x.Element(def + "P_67");
+            P68 = x.GetElementAsDecimal(def + "P_68");
+            P69 = x.GetElementAsDecimal(def + "P_69");
+            P70_ORDZU = x.GetElementAsString(def + "P_ORDZU");
+
+            x = xdoc.Element(def + "Ewidencja");
+            foreach (var e in x.Elements(def + "SprzedazWiersz"))
+            {
+                var s = new SprzedazWiersz();
+                s.P01_LpSprzedazy = e.GetElementAsInt(def + "LpSprzedazy");
+                s.P02_KodKrajuNadaniaTIN = e.GetElementAsString(def + "KodKrajuNadaniaTIN");
+                s.P03_NrKontrahenta = e.GetElementAsString(def + "NrKontrahenta");
+                s.P04_NazwaKontrahenta = e.GetElementAsString(def + "NazwaKontrahenta");
+                s.P05_DowodSprzedazy = e.GetElementAsString(def + "DowodSprzedazy");
+                s.P06_DataWystawienia = e.GetElementAsDateTime(def + "DataWystawienia");
+                s.P07_DataSprzedazy = e.GetElementAsDateTime(def + "DataSprzedazy");
+                s.P08_TypDokumentu = e.GetElementAsString(def + "TypDokumentu");
+                s.P09_GTU_01 = (bool)e.Element(def + "GTU_01");
+                s.P10_GTU_02 = (bool)e.Element(def + "GTU_02");
+                s.P11_GTU_03 = (bool)e.Element(def + "GTU_03");
+                s.P12_GTU_04 = (bool)e.Element(def + "GTU_04");
+                s.P13_GTU_05 = (bool)e.Element(def + "GTU_05");
+                s.P14_GTU_06 = (bool)e.Element(def + "GTU_06");
+                s.P15_GTU_07 = (bool)e.Element(def + "GTU_07");
+                s.P16_GTU_08 = (bool)e.Element(def + "GTU_08");
+                s.P17_GTU_09 = (bool)e.Element(def + "GTU_09");
+                s.P18_GTU_10 = (bool)e.Element(def + "GTU_10");
+                s.P19_GTU_11 = (bool)e.Element(def + "GTU_11");
+                s.P20_GTU_12 = (bool)e.Element(def + "GTU_12");
+                s.P21_GTU_13 = (bool)e.Element(def + "GTU_13");
+                s.P22_SW = (bool)e.Element(def + "SW");
+                s.P23_EE = (bool)e.Element(def + "EE");
+                s.P24_TP = (bool)e.Element(def + "TP");
+                s.P25_TT_WNT = (bool)e.Element(def + "TT_WNT");
+                s.P26_TT_D = (bool)e.Element(def + "TT_D");
+                s.P27_MR_T = (bool)e.Element(def + "MR_T");
+                s.P28_MR_UZ = (bool)e.Element(def + "MR_UZ");
+                s.P29_I_42 = (bool)e.Element(def + "I_42");
+                s.P30_I_63 = (bool)e.Element(def + "I_63");
+                s.P31_B_SPV = (bool)e.Element(def + "B_SPV");
+                s.P32_B_SPV_DOSTAWA = (bool)e.Element(def + "B_SPV_DOSTAWA");
+                s.P33_B_MPV_PROWIZJA = (bool)e.Element(def + "B_MPV_PROWIZJA");
+                s.P34_MPP = (bool)e.Element(def + "MPP");
+                s.P35_KorektaPodstOpodatk = (bool)e.Element(def + "KorektaPodstawyOpodt");
+                s.P36_K10 = e.GetElementAsDecimal(def + "K_10");
+                s.P37_K11 = e.GetElementAsDecimal(def + "K_11");
+                s.P38_K12 = e.GetElementAsDecimal(def + "K_12");
+                s.P39_K13 = e.GetElementAsDecimal(def + "K_13");
+                s.P40_K14 = e.GetElementAsDecimal(def + "K_14");
+                s.P41_K15 = e.GetElementAsDecimal(def + "K_15");
+                s.P42_K16 = e.GetElementAsDecimal(def + "K_16");
+                s.P43_K17 = e.GetElementAsDecimal(def + "K_17");
+                s.P44_K18 = e.GetElementAsDecimal(def + "K_18");
+                s.P45_K19 = e.GetElementAsDecimal(def + "K_19");
+                s.P46_K20 = e.GetElementAsDecimal(def + "K_20");
+                SprzedazList.Add(s);
+            }
+            foreach (var e in x.Elements(def + "ZakupWiersz"))
+            {
+                var z = new ZakupWiersz();
+                z.P01_LpZakupu = e.GetElementAsInt(def + "LpZakupu");
+                z.P02_KodKrajuNadaniaTIN = e.GetElementAsString(def + "KodKrajuNadaniaTIN");
+                z.P03_NrDostawcy = e.GetElementAsString(def + "NrDostawcy");
+                z.P04_NazwaDostawcy = e.GetElementAsString(def + "NazwaDostawcy");
+                z.P05_DowodZakupu = e.GetElementAsString(def + "DowodZakupu");
+                z.P06_DataZakupu = e.GetElementAsDateTime(def + "DataZakupu");
+                z.P07_DataWplywu = e.GetElementAsDateTime(def + "DataWplywu");
+                z.P08_DokumentZakupu = e.GetElementAsString(def + "DokumentZakupu");
+                z.P09_MPP = (bool)e.Element(def + "MPP");
+                z.P10_IMP = (bool)e.Element(def + "IMP");
+                z.P11_K40 = e.GetElementAsDecimal(def + "K_40");
+                z.P12_K41 = e.GetElementAsDecimal(def + "K_41");
+                z.P13_K42 = e.GetElementAsDecimal(def + "K_42");
+                z.P14_K43 = e.GetElementAsDecimal(def + "K_43");
+                z.P15_K44 = e.GetElementAsDecimal(def + "K_44");
+                z.P16_K45 = e.GetElementAsDecimal(def + "K_45");
+                z.P17_K46 = e.GetElementAsDecimal(def + "K_46");
+                z.P18_K47 = e.GetElementAsDecimal(def + "K_47");
+                z.P19_ZakupVAT_Marza = e.GetElementAsDecimal(def + "ZakupVAT_Marza");
+                ZakupList.Add(z);
+            }
+        }
+
 
 
         public List<SprzedazWiersz> SprzedazList { get; } = new List<SprzedazWiersz>();

@@ -167,6 +167,63 @@ namespace BrineNor.eDek.FormLib.Forms
             return p.root;
         }
 
+        /// <summary>
+        /// Reads a document in the shape GenXml writes, element for element. Amounts left out as
+        /// zero read as 0, and an absent DataSprzedazy or DataWplywu stays DateTime.MinValue.
+        /// </summary>
+        protected override void ParseXml(XElement xdoc)
+        {
+            XElement x = xdoc.Element(def + "Naglowek");
+            P01_CelZlozenia = x.GetElementAsInt(def + "CelZlozenia");
+            P02_DataWytworzeniaJPK = x.GetElementAsDateTime(def + "DataWytworzeniaJPK");
+            P03_DataOd = x.GetElementAsDateTime(def + "DataOd");
+            P04_DataDo = x.GetElementAsDateTime(def + "DataDo");
+            P05_NazwaSystemu = x.GetElementAsString(def + "NazwaSystemu");
+
+            x = xdoc.Element(def + "Podmiot1");
+            P06_NIP = x.GetElementAsString(def + "NIP");
+            P07_PelnaNazwa = x.GetElementAsString(def + "PelnaNazwa");
+            P08_Email = x.GetElementAsString(def + "Email");
+
+            foreach (var e in xdoc.Elements(def + "SprzedazWiersz"))
+            {
+                var s = new SprzedazWiersz();
+                s.P01_LpSprzedazy = e.GetElementAsInt(def + "LpSprzedazy");
+                s.P02_NrKontrahenta = e.GetElementAsString(def + "NrKontrahenta");
+                s.P03_NazwaKontrahenta = e.GetElementAsString(def + "NazwaKontrahenta");
+                s.P04_AdresKontrahenta = e.GetElementAsString(def + "AdresKontrahenta");
+                s.P05_DowodSprzedazy = e.GetElementAsString(def + "DowodSprzedazy");
+                s.P06_DataWystawienia = e.GetElementAsDateTime(def + "DataWystawienia");
+                s.P07_DataSprzedazy = e.GetElementAsDateTime(def + "DataSprzedazy");
+                s.P08_K10 = e.GetElementAsDecimal(def + "K_10");
+                s.P09_K11 = e.GetElementAsDecimal(def + "K_11");
+                s.P10_K12 = e.GetElementAsDecimal(def + "K_12");
+                s.P11_K13 = e.GetElementAsDecimal(def + "K_13");
+                s.P12_K14 = e.GetElementAsDecimal(def + "K_14");
+                s.P13_K15 = e.GetElementAsDecimal(def + "K_15");
+                s.P14_K16 = e.GetElementAsDecimal(def + "K_16");
+                s.P15_K17 = e.GetElementAsDecimal(def + "K_17");
+                s.P16_K18 = e.GetElementAsDecimal(def + "K_18");
+                s.P17_K19 = e.GetElementAsDecimal(def + "K_19");
+                s.P18_K20 = e.GetElementAsDecimal(def + "K_20");
+                SprzedazList.Add(s);
+            }
+            foreach (var e in xdoc.Elements(def + "ZakupWiersz"))
+            {
+                var z = new ZakupWiersz();
+                z.P01_LpZakupu = e.GetElementAsInt(def + "LpZakupu");
+                z.P02_NrDostawcy = e.GetElementAsString(def + "NrDostawcy");
+                z.P03_NazwaDostawcy = e.GetElementAsString(def + "NazwaDostawcy");
+                z.P04_AdresDostawcy = e.GetElementAsString(def + "AdresDostawcy");
+                z.P05_DowodZakupu = e.GetElementAsString(def + "DowodZakupu");
+                z.P06_DataZakupu = e.GetElementAsDateTime(def + "DataZakupu");
+                z.P07_DataWplywu = e.GetElementAsDateTime(def + "DataWplywu");
+                z.P10_K45 = e.GetElementAsDecimal(def + "K_45");
+                z.P11_K46 = e.GetElementAsDecimal(def + "K_46");
+                ZakupList.Add(z);
+            }
+        }
+
 
 
         public List<SprzedazWiersz> SprzedazList { get; } = new List<SprzedazWiersz>();

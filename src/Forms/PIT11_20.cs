@@ -152,7 +152,7 @@ namespace BrineNor.eDek.FormLib.Forms
                     new XElement(etd + "NIP", P01_Nip),
                     new XElement(etd + "ImiePierwsze", P09a_Imie),
                     new XElement(etd + "Nazwisko", P09b_Nazwisko),
-                    new XElement(etd + "DataUrodzenia", P09c_DataUrodzenia)));
+                    new XElement(etd + "DataUrodzenia", P09c_DataUrodzenia.ToString("yyyy-MM-dd"))));
             }
             podmiot = xdoc.Element(def + "Podmiot2").Element(etd+"AdresZamieszkania");
             // Only the exact, case-sensitive "PL" produces AdresPol. Any other code, including
@@ -392,8 +392,11 @@ namespace BrineNor.eDek.FormLib.Forms
                     P18_Ulica = xe2.Element(etd + "Ulica").Value;
                 if (xe2.Element(etd + "NrDomu") != null)
                     P19_NrDomu = xe2.Element(etd + "NrDomu").Value;
+                if (xe2.Element(etd + "NrLokalu") != null)
+                    P20_NrLokalu = xe2.Element(etd + "NrLokalu").Value;
                 P21_Miejscowosc = xe2.Element(etd + "Miejscowosc").Value;
-                P22_KodPocztowy = xe2.Element(etd + "KodPocztowy").Value;
+                if (xe2.Element(etd + "KodPocztowy") != null)
+                    P22_KodPocztowy = xe2.Element(etd + "KodPocztowy").Value;
             }
 
 

@@ -842,22 +842,23 @@ namespace BrineNor.eDek.FormLib.Forms
             P12_ZagranicznyNIP = node.GetElementAsString(def + "NrId");
             P13_RodzajZagranicznegoNIPu = node.GetElementAsInt(def + "RodzajNrId");
             P14_KrajWydaniaZagranicznegoNIPu = node.GetElementAsString(def + "KodKrajuWydania");
-            // AdresZamieszkania is optional in GenXml output. Here it is read without a presence
-            // check, so whether a file without an address parses depends on how the helpers handle
-            // a null node.
+            // AdresZamieszkania is optional in GenXml output, so it is read only when present.
             node = xdoc.Element(def + "Podmiot2").Element(def + "AdresZamieszkania");
-            // Only the country code is read back, so P18_KrajNazwa and P05_UrzadSkarbowyNazwa stay
-            // unset after parsing.
-            P18_KrajKod = node.GetElementAsString(def + "KodKraju");
-            P19_Wojewodztwo = node.GetElementAsString(def + "Wojewodztwo");
-            P20_Powiat = node.GetElementAsString(def + "Powiat");
-            P21_Gmina = node.GetElementAsString(def + "Gmina");
-            P22_Ulica = node.GetElementAsString(def + "Ulica");
-            P23_NrDomu = node.GetElementAsString(def + "NrDomu");
-            P24_NrLokalu = node.GetElementAsString(def + "NrLokalu");
-            P25_Miejscowosc = node.GetElementAsString(def + "Miejscowosc");
-            P26_KodPocztowy = node.GetElementAsString(def + "KodPocztowy");
-            P27_Poczta = node.GetElementAsString(def + "Poczta");
+            if (node != null)
+            {
+                // Only the country code is read back, so P18_KrajNazwa and P05_UrzadSkarbowyNazwa stay
+                // unset after parsing.
+                P18_KrajKod = node.GetElementAsString(def + "KodKraju");
+                P19_Wojewodztwo = node.GetElementAsString(def + "Wojewodztwo");
+                P20_Powiat = node.GetElementAsString(def + "Powiat");
+                P21_Gmina = node.GetElementAsString(def + "Gmina");
+                P22_Ulica = node.GetElementAsString(def + "Ulica");
+                P23_NrDomu = node.GetElementAsString(def + "NrDomu");
+                P24_NrLokalu = node.GetElementAsString(def + "NrLokalu");
+                P25_Miejscowosc = node.GetElementAsString(def + "Miejscowosc");
+                P26_KodPocztowy = node.GetElementAsString(def + "KodPocztowy");
+                P27_Poczta = node.GetElementAsString(def + "Poczta");
+            }
             node = xdoc.Element(def + "PozycjeSzczegolowe");
             // P77_Imie and P78_Nazwisko are not part of the XML and are not read here.
             P10_RodzajObowiazkuPodatkowego = node.GetElementAsInt(def + "P_10");

@@ -789,7 +789,7 @@ namespace BrineNor.eDek.FormLib.Forms
 			r.P84 = s.P75;
 			r.P85_PITR = s.P76_PITR;
 			r.P86_Imie = s.P77_Imie;
-			r.P87_Nazwisko = s.P78_Nazwisko;
+			r.P86_Nazwisko = s.P78_Nazwisko;
 
 			return r;
 		}

@@ -768,9 +768,8 @@ namespace BrineNor.eDek.FormLib.Forms {
 				el = el.Element(def + "OsobaFizyczna");
 
 				P08_RodzajPlatnika = 2;
-				// Only NIP is read for a natural-person payer. A PESEL written by GenXml is not
-				// read into P01_Pesel.
 				P01_Nip = el.GetElementAsString(etd + "NIP");
+				P01_Pesel = el.GetElementAsString(etd + "PESEL");
 				P10a_Imie = el.GetElementAsString(etd + "ImiePierwsze");
 				P10b_Nazwisko = el.GetElementAsString(etd + "Nazwisko");
 				P10c_DataUrodzenia = el.GetElementAsDateTime(etd + "DataUrodzenia");
@@ -1016,6 +1015,7 @@ namespace BrineNor.eDek.FormLib.Forms {
 			PIT11_25 d = new PIT11_25();
 
 			d.P01_Nip = s.P01_Nip;
+			d.P01_Pesel = s.P01_Pesel;
 			d.P04_Rok = s.P04_Rok;
 			// The information number is always set to 1 here, whatever the source holds, so GenXml
 			// will write P_5 for every converted form.
@@ -1104,9 +1104,7 @@ namespace BrineNor.eDek.FormLib.Forms {
 			d.P65 = s.P63;
 			d.P66 = s.P37 + s.P44 + s.P47 + s.P64 + s.P67;
 			d.P67 = s.P68;
-			// This sum uses s.P54, whereas the two sums above use a different third term. Here
-			// s.P54 also feeds d.P50 through the addition on 1023.
-			d.P68 = s.P38 + s.P54 + s.P48 + s.P65 + s.P69;
+			d.P68 = s.P38 + s.P45 + s.P48 + s.P65 + s.P69;
 			d.P69 = s.P70;
 
 			// Only P72 and P75 carry values over in this block. The other deduction fields start

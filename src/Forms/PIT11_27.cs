@@ -934,6 +934,7 @@ namespace BrineNor.eDek.FormLib.Forms
             PIT11_27 d = new PIT11_27();
 
             d.P01_Nip = s.P01_Nip;
+            d.P01_Pesel = s.P01_Pesel;
             d.P04_Rok = s.P04_Rok;
             d.P05_NumerInformacji = s.P05_NumerInformacji;
             d.P06_UrzadSkarbowyKod = s.P06_UrzadSkarbowyKod;

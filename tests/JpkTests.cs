@@ -1,0 +1,147 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using BrineNor.eDek.FormLib.Forms;
+using Xunit;
+
+namespace BrineNor.eDek.Tests
+{
+    public class JpkTests
+    {
+        static readonly XNamespace v7m = "http://crd.gov.pl/wzor/2020/05/08/9393/";
+        static readonly XNamespace vat = "http://jpk.mf.gov.pl/wzor/2017/11/13/1113/";
+
+        /// <summary>Sets the public fields named, each to a distinct value of its type.</summary>
+        static T Pola<T>(T o, params string[] pomin)
+        {
+            int n = 0;
+            foreach (var f in typeof(T).GetFields().Where(f => !pomin.Contains(f.Name)))
+            {
+                n++;
+                if (f.FieldType == typeof(string)) f.SetValue(o, f.Name + n);
+                else if (f.FieldType == typeof(int)) f.SetValue(o, n);
+                else if (f.FieldType == typeof(decimal)) f.SetValue(o, n + 0.5m);
+                else if (f.FieldType == typeof(bool)) f.SetValue(o, n % 2 == 0);
+                else if (f.FieldType == typeof(DateTime)) f.SetValue(o, new DateTime(2020, 10, 1).AddDays(n));
+            }
+            return o;
+        }
+
+        static string[] Od(int pierwszy, Type t) =>
+            t.GetFields().Skip(pierwszy - 1).Select(f => f.Name).ToArray();
+
+        static void SameFields<T>(T a, T b)
+        {
+            foreach (var f in typeof(T).GetFields())
+                Assert.True(Equals(f.GetValue(a), f.GetValue(b)), typeof(T).Name + "." + f.Name);
+        }
+
+        static JPKV7M_01 V7M()
+        {
+            var j = Pola(new JPKV7M_01(), "P07_ImiePierwsze", "P07_Nazwisko", "P07_DataUrodzenia");
+            j.P01_DataWytworzeniaJPK = new DateTime(2020, 11, 5, 14, 3, 7);
+            var s1 = Pola(new JPKV7M_01.SprzedazWiersz(), Od(47, typeof(JPKV7M_01.SprzedazWiersz)));
+            var s2 = Pola(new JPKV7M_01.SprzedazWiersz(), Od(47, typeof(JPKV7M_01.SprzedazWiersz)));
+            s2.P07_DataSprzedazy = DateTime.MinValue;
+            s2.P36_K10 = 0;
+            s2.P45_K19 = s2.P46_K20 = 0;
+            j.SprzedazList.Add(s1);
+            j.SprzedazList.Add(s2);
+            j.ZakupList.Add(Pola(new JPKV7M_01.ZakupWiersz()));
+            var z2 = Pola(new JPKV7M_01.ZakupWiersz());
+            z2.P07_DataWplywu = DateTime.MinValue;
+            z2.P17_K46 = 4.6m;
+            j.ZakupList.Add(z2);
+            return j;
+        }
+
+        static JPKVAT_03 Vat()
+        {
+            var j = Pola(new JPKVAT_03());
+            j.P02_DataWytworzeniaJPK = new DateTime(2020, 11, 5, 14, 3, 7);
+            string[] sprzedaz = Od(19, typeof(JPKVAT_03.SprzedazWiersz));
+            string[] zakup = new[] { "P08_K43", "P09_K44" }.Concat(Od(12, typeof(JPKVAT_03.ZakupWiersz))).ToArray();
+            j.SprzedazList.Add(Pola(new JPKVAT_03.SprzedazWiersz(), sprzedaz));
+            var s2 = Pola(new JPKVAT_03.SprzedazWiersz(), sprzedaz);
+            s2.P08_K10 = 0;
+            s2.P07_DataSprzedazy = DateTime.MinValue;
+            j.SprzedazList.Add(s2);
+            j.ZakupList.Add(Pola(new JPKVAT_03.ZakupWiersz(), zakup));
+            var z2 = Pola(new JPKVAT_03.ZakupWiersz(), zakup);
+            z2.P07_DataWplywu = DateTime.MinValue;
+            j.ZakupList.Add(z2);
+            return j;
+        }
+
+        // Job 9: the JPK XML holds the rows, leaves zero amounts out and counts and sums them.
+        [Fact]
+        public void V7MWritesRowsAndControlBlocks()
+        {
+            var j = V7M();
+            var x = XElement.Parse(j.ToXmlString());
+            var ew = x.Element(v7m + "Ewidencja");
+            var rows = ew.Elements(v7m + "SprzedazWiersz").ToList();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(j.SprzedazList[0].P04_NazwaKontrahenta, (string)rows[0].Element(v7m + "NazwaKontrahenta"));
+            Assert.Equal("2020-10-07", (string)rows[0].Element(v7m + "DataWystawienia"));
+            Assert.NotNull(rows[0].Element(v7m + "K_10"));
+            Assert.Null(rows[1].Element(v7m + "K_10"));
+            Assert.Null(rows[1].Element(v7m + "K_19"));
+            Assert.Null(rows[1].Element(v7m + "DataSprzedazy"));
+            Assert.Equal("2020-11-05T14:03:07", (string)x.Element(v7m + "Naglowek").Element(v7m + "DataWytworzeniaJPK"));
+            Assert.Equal(j.P69, (decimal)x.Element(v7m + "Deklaracja").Element(v7m + "PozycjeSzczegolowe").Element(v7m + "P_69"));
+            Assert.Equal(2, (int)ew.Element(v7m + "SprzedazCtrl").Element(v7m + "LiczbaWierszySprzedazy"));
+            Assert.Equal(j.SprzedazList[0].P46_K20, (decimal)ew.Element(v7m + "SprzedazCtrl").Element(v7m + "PodatekNalezny"));
+            Assert.Equal(2, (int)ew.Element(v7m + "ZakupCtrl").Element(v7m + "LiczbaWierszyZakupow"));
+            Assert.Equal(j.ZakupList[0].P17_K46 + 4.6m, (decimal)ew.Element(v7m + "ZakupCtrl").Element(v7m + "PodatekNaliczony"));
+        }
+
+        [Fact]
+        public void VatWritesRowsAndControlBlocks()
+        {
+            var j = Vat();
+            var x = XElement.Parse(j.ToXmlString());
+            var rows = x.Elements(vat + "SprzedazWiersz").ToList();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(j.SprzedazList[0].P04_AdresKontrahenta, (string)rows[0].Element(vat + "AdresKontrahenta"));
+            Assert.NotNull(rows[0].Element(vat + "K_10"));
+            Assert.Null(rows[1].Element(vat + "K_10"));
+            Assert.Null(rows[1].Element(vat + "DataSprzedazy"));
+            Assert.Equal(2, (int)x.Element(vat + "SprzedazCtrl").Element(vat + "LiczbaWierszySprzedazy"));
+            Assert.Equal(j.SprzedazList.Sum(s => s.P18_K20), (decimal)x.Element(vat + "SprzedazCtrl").Element(vat + "PodatekNalezny"));
+            Assert.Equal(2, (int)x.Element(vat + "ZakupCtrl").Element(vat + "LiczbaWierszyZakupow"));
+            Assert.Equal(j.ZakupList.Sum(z => z.P11_K46), (decimal)x.Element(vat + "ZakupCtrl").Element(vat + "PodatekNaliczony"));
+        }
+
+        // Job 10: Parse reads such a document back into the fields and rows.
+        [Fact]
+        public void V7MParseReadsBackFieldsAndRows()
+        {
+            var j = V7M();
+            var r = JPKV7M_01.Parse(j.ToXmlString());
+            SameFields(j, r);
+            Assert.Equal(2, r.SprzedazList.Count);
+            Assert.Equal(2, r.ZakupList.Count);
+            for (int i = 0; i < 2; i++)
+            {
+                SameFields(j.SprzedazList[i], r.SprzedazList[i]);
+                SameFields(j.ZakupList[i], r.ZakupList[i]);
+            }
+        }
+
+        [Fact]
+        public void VatParseReadsBackFieldsAndRows()
+        {
+            var j = Vat();
+            var r = JPKVAT_03.Parse(j.ToXmlString());
+            SameFields(j, r);
+            Assert.Equal(2, r.SprzedazList.Count);
+            Assert.Equal(2, r.ZakupList.Count);
+            for (int i = 0; i < 2; i++)
+            {
+                SameFields(j.SprzedazList[i], r.SprzedazList[i]);
+                SameFields(j.ZakupList[i], r.ZakupList[i]);
+            }
+        }
+    }
+}
