@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using BrineNor.eDek.FormLib.Forms;
@@ -34,6 +35,13 @@ namespace BrineNor.eDek.Tests
         {
             foreach (var f in typeof(T).GetFields())
                 Assert.True(Equals(f.GetValue(a), f.GetValue(b)), typeof(T).Name + "." + f.Name);
+        }
+
+        static void SameRows<T>(List<T> a, List<T> b)
+        {
+            Assert.Equal(2, b.Count);
+            for (int i = 0; i < a.Count; i++)
+                SameFields(a[i], b[i]);
         }
 
         static JPKV7M_01 V7M()
@@ -120,13 +128,8 @@ namespace BrineNor.eDek.Tests
             var j = V7M();
             var r = JPKV7M_01.Parse(j.ToXmlString());
             SameFields(j, r);
-            Assert.Equal(2, r.SprzedazList.Count);
-            Assert.Equal(2, r.ZakupList.Count);
-            for (int i = 0; i < 2; i++)
-            {
-                SameFields(j.SprzedazList[i], r.SprzedazList[i]);
-                SameFields(j.ZakupList[i], r.ZakupList[i]);
-            }
+            SameRows(j.SprzedazList, r.SprzedazList);
+            SameRows(j.ZakupList, r.ZakupList);
         }
 
         [Fact]
@@ -135,13 +138,8 @@ namespace BrineNor.eDek.Tests
             var j = Vat();
             var r = JPKVAT_03.Parse(j.ToXmlString());
             SameFields(j, r);
-            Assert.Equal(2, r.SprzedazList.Count);
-            Assert.Equal(2, r.ZakupList.Count);
-            for (int i = 0; i < 2; i++)
-            {
-                SameFields(j.SprzedazList[i], r.SprzedazList[i]);
-                SameFields(j.ZakupList[i], r.ZakupList[i]);
-            }
+            SameRows(j.SprzedazList, r.SprzedazList);
+            SameRows(j.ZakupList, r.ZakupList);
         }
     }
 }
