@@ -16,10 +16,10 @@ namespace BrineNor.eDek.FormLib
         readonly NumberFormatInfo fi = null;
         public CsvWriter()
         {
-            // Only this constructor sets a comma decimal format, e.g. 12.5m becomes "12,50".
+            // Both constructors set a comma decimal format, e.g. 12.5m becomes "12,50".
             fi = new NumberFormatInfo() { NumberDecimalSeparator = "," };
         }
-        public CsvWriter(Separator sep)
+        public CsvWriter(Separator sep) : this()
         {
             if (sep == Separator.Tabulator)
                 fieldSeparator = '\t';

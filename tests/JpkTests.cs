@@ -28,9 +28,6 @@ namespace BrineNor.eDek.Tests
             return o;
         }
 
-        static string[] Od(int pierwszy, Type t) =>
-            t.GetFields().Skip(pierwszy - 1).Select(f => f.Name).ToArray();
-
         static void SameFields<T>(T a, T b)
         {
             foreach (var f in typeof(T).GetFields())
@@ -48,8 +45,8 @@ namespace BrineNor.eDek.Tests
         {
             var j = Pola(new JPKV7M_01(), "P07_ImiePierwsze", "P07_Nazwisko", "P07_DataUrodzenia");
             j.P01_DataWytworzeniaJPK = new DateTime(2020, 11, 5, 14, 3, 7);
-            var s1 = Pola(new JPKV7M_01.SprzedazWiersz(), Od(47, typeof(JPKV7M_01.SprzedazWiersz)));
-            var s2 = Pola(new JPKV7M_01.SprzedazWiersz(), Od(47, typeof(JPKV7M_01.SprzedazWiersz)));
+            var s1 = Pola(new JPKV7M_01.SprzedazWiersz());
+            var s2 = Pola(new JPKV7M_01.SprzedazWiersz());
             s2.P07_DataSprzedazy = DateTime.MinValue;
             s2.P36_K10 = 0;
             s2.P45_K19 = s2.P46_K20 = 0;
@@ -67,15 +64,13 @@ namespace BrineNor.eDek.Tests
         {
             var j = Pola(new JPKVAT_03());
             j.P02_DataWytworzeniaJPK = new DateTime(2020, 11, 5, 14, 3, 7);
-            string[] sprzedaz = Od(19, typeof(JPKVAT_03.SprzedazWiersz));
-            string[] zakup = new[] { "P08_K43", "P09_K44" }.Concat(Od(12, typeof(JPKVAT_03.ZakupWiersz))).ToArray();
-            j.SprzedazList.Add(Pola(new JPKVAT_03.SprzedazWiersz(), sprzedaz));
-            var s2 = Pola(new JPKVAT_03.SprzedazWiersz(), sprzedaz);
+            j.SprzedazList.Add(Pola(new JPKVAT_03.SprzedazWiersz()));
+            var s2 = Pola(new JPKVAT_03.SprzedazWiersz());
             s2.P08_K10 = 0;
             s2.P07_DataSprzedazy = DateTime.MinValue;
             j.SprzedazList.Add(s2);
-            j.ZakupList.Add(Pola(new JPKVAT_03.ZakupWiersz(), zakup));
-            var z2 = Pola(new JPKVAT_03.ZakupWiersz(), zakup);
+            j.ZakupList.Add(Pola(new JPKVAT_03.ZakupWiersz()));
+            var z2 = Pola(new JPKVAT_03.ZakupWiersz());
             z2.P07_DataWplywu = DateTime.MinValue;
             j.ZakupList.Add(z2);
             return j;
@@ -96,12 +91,19 @@ namespace BrineNor.eDek.Tests
             Assert.Null(rows[1].Element(v7m + "K_10"));
             Assert.Null(rows[1].Element(v7m + "K_19"));
             Assert.Null(rows[1].Element(v7m + "DataSprzedazy"));
+            Assert.Equal(j.SprzedazList[0].P62_K36, (decimal)rows[0].Element(v7m + "K_36"));
+            Assert.Equal(j.SprzedazList[0].P63_SprzedazVAT_Marza, (decimal)rows[0].Element(v7m + "SprzedazVAT_Marza"));
             Assert.Equal("2020-11-05T14:03:07", (string)x.Element(v7m + "Naglowek").Element(v7m + "DataWytworzeniaJPK"));
             Assert.Equal(j.P69, (decimal)x.Element(v7m + "Deklaracja").Element(v7m + "PozycjeSzczegolowe").Element(v7m + "P_69"));
             Assert.Equal(2, (int)ew.Element(v7m + "SprzedazCtrl").Element(v7m + "LiczbaWierszySprzedazy"));
-            Assert.Equal(j.SprzedazList[0].P46_K20, (decimal)ew.Element(v7m + "SprzedazCtrl").Element(v7m + "PodatekNalezny"));
+            // Tax due adds every tax amount of the rows, less K_35 and K_36; deductible tax adds
+            // K_41 and K_43 to K_47.
+            Assert.Equal(j.SprzedazList.Sum(s => s.P42_K16 + s.P44_K18 + s.P46_K20 + s.P50_K24 + s.P52_K26 + s.P54_K28
+                + s.P56_K30 + s.P58_K32 + s.P59_K33 + s.P60_K34 - s.P61_K35 - s.P62_K36),
+                (decimal)ew.Element(v7m + "SprzedazCtrl").Element(v7m + "PodatekNalezny"));
             Assert.Equal(2, (int)ew.Element(v7m + "ZakupCtrl").Element(v7m + "LiczbaWierszyZakupow"));
-            Assert.Equal(j.ZakupList[0].P17_K46 + 4.6m, (decimal)ew.Element(v7m + "ZakupCtrl").Element(v7m + "PodatekNaliczony"));
+            Assert.Equal(j.ZakupList.Sum(z => z.P12_K41 + z.P14_K43 + z.P15_K44 + z.P16_K45 + z.P17_K46 + z.P18_K47),
+                (decimal)ew.Element(v7m + "ZakupCtrl").Element(v7m + "PodatekNaliczony"));
         }
 
         [Fact]
@@ -115,10 +117,14 @@ namespace BrineNor.eDek.Tests
             Assert.NotNull(rows[0].Element(vat + "K_10"));
             Assert.Null(rows[1].Element(vat + "K_10"));
             Assert.Null(rows[1].Element(vat + "DataSprzedazy"));
+            Assert.Equal(j.SprzedazList[0].P37_K39, (decimal)rows[0].Element(vat + "K_39"));
             Assert.Equal(2, (int)x.Element(vat + "SprzedazCtrl").Element(vat + "LiczbaWierszySprzedazy"));
-            Assert.Equal(j.SprzedazList.Sum(s => s.P18_K20), (decimal)x.Element(vat + "SprzedazCtrl").Element(vat + "PodatekNalezny"));
+            Assert.Equal(j.SprzedazList.Sum(s => s.P14_K16 + s.P16_K18 + s.P18_K20 + s.P22_K24 + s.P24_K26 + s.P26_K28
+                + s.P28_K30 + s.P31_K33 + s.P33_K35 + s.P34_K36 + s.P35_K37 - s.P36_K38 - s.P37_K39),
+                (decimal)x.Element(vat + "SprzedazCtrl").Element(vat + "PodatekNalezny"));
             Assert.Equal(2, (int)x.Element(vat + "ZakupCtrl").Element(vat + "LiczbaWierszyZakupow"));
-            Assert.Equal(j.ZakupList.Sum(z => z.P11_K46), (decimal)x.Element(vat + "ZakupCtrl").Element(vat + "PodatekNaliczony"));
+            Assert.Equal(j.ZakupList.Sum(z => z.P09_K44 + z.P11_K46 + z.P12_K47 + z.P13_K48 + z.P14_K49 + z.P15_K50),
+                (decimal)x.Element(vat + "ZakupCtrl").Element(vat + "PodatekNaliczony"));
         }
 
         // Job 10: Parse reads such a document back into the fields and rows.

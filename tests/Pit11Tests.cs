@@ -65,6 +65,29 @@ namespace BrineNor.eDek.Tests
             Assert.All(daty, e => Assert.Matches(@"^\d{4}-\d{2}-\d{2}$", e.Value));
         }
 
+        // A non-natural payer without a REGON gets no REGON element.
+        [Theory]
+        [InlineData(typeof(PIT11_20), null)]
+        [InlineData(typeof(PIT11_21), null)]
+        [InlineData(typeof(PIT11_24), "")]
+        public void PayerWithoutRegonWritesNoRegon(Type t, string regon)
+        {
+            var form = Wypelniony(t, 1, "PL");
+            t.GetProperty("P08b_Regon").SetValue(form, regon);
+            Assert.DoesNotContain("REGON", form.ToXmlString());
+        }
+
+        // PIT11_25 reads a document of schema 1-0E, whose root is in the earlier namespace.
+        [Fact]
+        public void Pit25ReadsEarlierSchema()
+        {
+            string xml = Wypelniony(typeof(PIT11_25), 2, "PL").ToXmlString();
+            string xml10E = xml.Replace("http://crd.gov.pl/wzor/2020/07/10/9720/", "http://crd.gov.pl/wzor/2019/12/19/0000/")
+                .Replace("wersjaSchemy=\"1-1E\"", "wersjaSchemy=\"1-0E\"");
+            Assert.NotEqual(xml, xml10E);
+            Assert.Equal(xml, PIT11_25.Parse(xml10E).ToXmlString());
+        }
+
         // Job 6: one CSV row a variant; PIT11_22 takes FormBase's row of all its properties.
         [Theory]
         [InlineData(typeof(PIT11_20), 27, "P25")]

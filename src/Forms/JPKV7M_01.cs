@@ -338,6 +338,38 @@ namespace BrineNor.eDek.FormLib.Forms
                     p.AddElement(def + "K_19", s.P45_K19);
                     p.AddElement(def + "K_20", s.P46_K20);
                 }
+                if (s.P47_K21 != 0) p.AddElement(def + "K_21", s.P47_K21);
+                if (s.P48_K22 != 0) p.AddElement(def + "K_22", s.P48_K22);
+                if (s.P49_K23 != 0 || s.P50_K24 != 0)
+                {
+                    p.AddElement(def + "K_23", s.P49_K23);
+                    p.AddElement(def + "K_24", s.P50_K24);
+                }
+                if (s.P51_K25 != 0 || s.P52_K26 != 0)
+                {
+                    p.AddElement(def + "K_25", s.P51_K25);
+                    p.AddElement(def + "K_26", s.P52_K26);
+                }
+                if (s.P53_K27 != 0 || s.P54_K28 != 0)
+                {
+                    p.AddElement(def + "K_27", s.P53_K27);
+                    p.AddElement(def + "K_28", s.P54_K28);
+                }
+                if (s.P55_K29 != 0 || s.P56_K30 != 0)
+                {
+                    p.AddElement(def + "K_29", s.P55_K29);
+                    p.AddElement(def + "K_30", s.P56_K30);
+                }
+                if (s.P57_K31 != 0 || s.P58_K32 != 0)
+                {
+                    p.AddElement(def + "K_31", s.P57_K31);
+                    p.AddElement(def + "K_32", s.P58_K32);
+                }
+                if (s.P59_K33 != 0) p.AddElement(def + "K_33", s.P59_K33);
+                if (s.P60_K34 != 0) p.AddElement(def + "K_34", s.P60_K34);
+                if (s.P61_K35 != 0) p.AddElement(def + "K_35", s.P61_K35);
+                if (s.P62_K36 != 0) p.AddElement(def + "K_36", s.P62_K36);
+                if (s.P63_SprzedazVAT_Marza != 0) p.AddElement(def + "SprzedazVAT_Marza", s.P63_SprzedazVAT_Marza);
                 p.CloseElement();
             }
 
@@ -345,9 +377,10 @@ namespace BrineNor.eDek.FormLib.Forms
             // empty list gives 0 rows and a tax total of 0.
             p.StartElement(def + "SprzedazCtrl");
             p.AddElement(def + "LiczbaWierszySprzedazy", SprzedazList.Count());
-            // Tax due is the sum of P46_K20 alone over all rows, including rows where K_20 was
-            // omitted as zero. Example: rows with 100.00 and 23.00 give 123.00.
-            p.AddElement(def + "PodatekNalezny", SprzedazList.Sum(s => s.P46_K20));
+            // Tax due is the sum of the tax amounts K_16 to K_34 over all rows, less K_35 and K_36.
+            // Example: rows with 100.00 and 23.00 give 123.00.
+            p.AddElement(def + "PodatekNalezny", SprzedazList.Sum(s => s.P42_K16 + s.P44_K18 + s.P46_K20 + s.P50_K24 + s.P52_K26
+                + s.P54_K28 + s.P56_K30 + s.P58_K32 + s.P59_K33 + s.P60_K34 - s.P61_K35 - s.P62_K36));
             p.CloseElement();
 
             foreach (var z in ZakupList)
@@ -378,11 +411,11 @@ namespace BrineNor.eDek.FormLib.Forms
                 p.CloseElement();
             }
 
-            // Deductible tax is the sum of P17_K46 only. Example: 46.00 and 4.60 give 50.60. An
-            // empty list gives 0 rows and 0.
+            // Deductible tax is the sum of K_41 and K_43 to K_47. Example: 46.00 and 4.60 give
+            // 50.60. An empty list gives 0 rows and 0.
             p.StartElement(def + "ZakupCtrl");
             p.AddElement(def + "LiczbaWierszyZakupow", ZakupList.Count);
-            p.AddElement(def + "PodatekNaliczony", ZakupList.Sum(z => z.P17_K46));
+            p.AddElement(def + "PodatekNaliczony", ZakupList.Sum(z => z.P12_K41 + z.P14_K43 + z.P15_K44 + z.P16_K45 + z.P17_K46 + z.P18_K47));
             p.CloseElement();
             // The first CloseElement ends ZakupCtrl and this one ends Ewidencja. The next one ends
             // the JPK root.
@@ -526,6 +559,23 @@ namespace BrineNor.eDek.FormLib.Forms
                 s.P44_K18 = e.GetElementAsDecimal(def + "K_18");
                 s.P45_K19 = e.GetElementAsDecimal(def + "K_19");
                 s.P46_K20 = e.GetElementAsDecimal(def + "K_20");
+                s.P47_K21 = e.GetElementAsDecimal(def + "K_21");
+                s.P48_K22 = e.GetElementAsDecimal(def + "K_22");
+                s.P49_K23 = e.GetElementAsDecimal(def + "K_23");
+                s.P50_K24 = e.GetElementAsDecimal(def + "K_24");
+                s.P51_K25 = e.GetElementAsDecimal(def + "K_25");
+                s.P52_K26 = e.GetElementAsDecimal(def + "K_26");
+                s.P53_K27 = e.GetElementAsDecimal(def + "K_27");
+                s.P54_K28 = e.GetElementAsDecimal(def + "K_28");
+                s.P55_K29 = e.GetElementAsDecimal(def + "K_29");
+                s.P56_K30 = e.GetElementAsDecimal(def + "K_30");
+                s.P57_K31 = e.GetElementAsDecimal(def + "K_31");
+                s.P58_K32 = e.GetElementAsDecimal(def + "K_32");
+                s.P59_K33 = e.GetElementAsDecimal(def + "K_33");
+                s.P60_K34 = e.GetElementAsDecimal(def + "K_34");
+                s.P61_K35 = e.GetElementAsDecimal(def + "K_35");
+                s.P62_K36 = e.GetElementAsDecimal(def + "K_36");
+                s.P63_SprzedazVAT_Marza = e.GetElementAsDecimal(def + "SprzedazVAT_Marza");
                 SprzedazList.Add(s);
             }
             foreach (var e in x.Elements(def + "ZakupWiersz"))

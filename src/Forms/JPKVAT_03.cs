@@ -106,8 +106,8 @@ namespace BrineNor.eDek.FormLib.Forms
                 p.AddElement(def + "DataWystawienia", s.P06_DataWystawienia.ToString("yyy-MM-dd"));
                 // An unset DataSprzedazy (DateTime.MinValue) is left out.
                 if (s.P07_DataSprzedazy != DateTime.MinValue) p.AddElement(def + "DataSprzedazy", s.P07_DataSprzedazy.ToString("yyy-MM-dd"));
-                // Single amounts are written only when non-zero. The K_15/K_16, K_17/K_18 and
-                // K_19/K_20 pairs are written together when either half is non-zero.
+                // Single amounts are written only when non-zero. Base and tax pairs such as K_15/K_16
+                // are written together when either half is non-zero.
                 if (s.P08_K10 != 0) p.AddElement(def + "K_10", s.P08_K10);
                 if (s.P09_K11 != 0) p.AddElement(def + "K_11", s.P09_K11);
                 if (s.P10_K12 != 0) p.AddElement(def + "K_12", s.P10_K12);
@@ -128,14 +128,53 @@ namespace BrineNor.eDek.FormLib.Forms
                     p.AddElement(def + "K_19", s.P17_K19);
                     p.AddElement(def + "K_20", s.P18_K20);
                 }
+                if (s.P19_K21 != 0) p.AddElement(def + "K_21", s.P19_K21);
+                if (s.P20_K22 != 0) p.AddElement(def + "K_22", s.P20_K22);
+                if (s.P21_K23 != 0 || s.P22_K24 != 0)
+                {
+                    p.AddElement(def + "K_23", s.P21_K23);
+                    p.AddElement(def + "K_24", s.P22_K24);
+                }
+                if (s.P23_K25 != 0 || s.P24_K26 != 0)
+                {
+                    p.AddElement(def + "K_25", s.P23_K25);
+                    p.AddElement(def + "K_26", s.P24_K26);
+                }
+                if (s.P25_K27 != 0 || s.P26_K28 != 0)
+                {
+                    p.AddElement(def + "K_27", s.P25_K27);
+                    p.AddElement(def + "K_28", s.P26_K28);
+                }
+                if (s.P27_K29 != 0 || s.P28_K30 != 0)
+                {
+                    p.AddElement(def + "K_29", s.P27_K29);
+                    p.AddElement(def + "K_30", s.P28_K30);
+                }
+                if (s.P29_K31 != 0) p.AddElement(def + "K_31", s.P29_K31);
+                if (s.P30_K32 != 0 || s.P31_K33 != 0)
+                {
+                    p.AddElement(def + "K_32", s.P30_K32);
+                    p.AddElement(def + "K_33", s.P31_K33);
+                }
+                if (s.P32_K34 != 0 || s.P33_K35 != 0)
+                {
+                    p.AddElement(def + "K_34", s.P32_K34);
+                    p.AddElement(def + "K_35", s.P33_K35);
+                }
+                if (s.P34_K36 != 0) p.AddElement(def + "K_36", s.P34_K36);
+                if (s.P35_K37 != 0) p.AddElement(def + "K_37", s.P35_K37);
+                if (s.P36_K38 != 0) p.AddElement(def + "K_38", s.P36_K38);
+                if (s.P37_K39 != 0) p.AddElement(def + "K_39", s.P37_K39);
                 p.CloseElement();
             }
 
-            // The row count covers all of SprzedazList. The tax due is the sum of P18_K20 over all
-            // rows, e.g. 23.00 + 8.00 = 31.00. An empty list gives 0 and 0.
+            // The row count covers all of SprzedazList. The tax due is the sum of the tax amounts
+            // K_16 to K_37 over all rows, less K_38 and K_39, e.g. 23.00 + 8.00 = 31.00. An empty
+            // list gives 0 and 0.
             p.StartElement(def + "SprzedazCtrl");
             p.AddElement(def + "LiczbaWierszySprzedazy", SprzedazList.Count());
-            p.AddElement(def + "PodatekNalezny", SprzedazList.Sum(s => s.P18_K20));
+            p.AddElement(def + "PodatekNalezny", SprzedazList.Sum(s => s.P14_K16 + s.P16_K18 + s.P18_K20 + s.P22_K24 + s.P24_K26
+                + s.P26_K28 + s.P28_K30 + s.P31_K33 + s.P33_K35 + s.P34_K36 + s.P35_K37 - s.P36_K38 - s.P37_K39));
             p.CloseElement();
 
             foreach (var z in ZakupList)
@@ -148,17 +187,26 @@ namespace BrineNor.eDek.FormLib.Forms
                 p.AddElement(def + "DowodZakupu", z.P05_DowodZakupu);
                 p.AddElement(def + "DataZakupu", z.P06_DataZakupu.ToString("yyy-MM-dd"));
                 if (z.P07_DataWplywu != DateTime.MinValue) p.AddElement(def + "DataWplywu", z.P07_DataWplywu.ToString("yyy-MM-dd"));
-                // Only K_45 and K_46 are written for a purchase row, both even when zero.
+                // K_45 and K_46 are written even when zero; the other amounts only when non-zero.
+                if (z.P08_K43 != 0 || z.P09_K44 != 0)
+                {
+                    p.AddElement(def + "K_43", z.P08_K43);
+                    p.AddElement(def + "K_44", z.P09_K44);
+                }
                 p.AddElement(def + "K_45", z.P10_K45);
                 p.AddElement(def + "K_46", z.P11_K46);
+                if (z.P12_K47 != 0) p.AddElement(def + "K_47", z.P12_K47);
+                if (z.P13_K48 != 0) p.AddElement(def + "K_48", z.P13_K48);
+                if (z.P14_K49 != 0) p.AddElement(def + "K_49", z.P14_K49);
+                if (z.P15_K50 != 0) p.AddElement(def + "K_50", z.P15_K50);
                 p.CloseElement();
             }
 
-            // Deductible tax is the sum of P11_K46 across ZakupList, e.g. 23.00 + 11.50 = 34.50.
-            // An empty list gives 0 rows and 0.
+            // Deductible tax is the sum of K_44 and K_46 to K_50 across ZakupList, e.g. 23.00 +
+            // 11.50 = 34.50. An empty list gives 0 rows and 0.
             p.StartElement(def + "ZakupCtrl");
             p.AddElement(def + "LiczbaWierszyZakupow", ZakupList.Count);
-            p.AddElement(def + "PodatekNaliczony", ZakupList.Sum(z=>z.P11_K46));
+            p.AddElement(def + "PodatekNaliczony", ZakupList.Sum(z=>z.P09_K44 + z.P11_K46 + z.P12_K47 + z.P13_K48 + z.P14_K49 + z.P15_K50));
             p.CloseElement();
 
             // Closes the JPK root that CreateDocument opened.
@@ -206,6 +254,25 @@ namespace BrineNor.eDek.FormLib.Forms
                 s.P16_K18 = e.GetElementAsDecimal(def + "K_18");
                 s.P17_K19 = e.GetElementAsDecimal(def + "K_19");
                 s.P18_K20 = e.GetElementAsDecimal(def + "K_20");
+                s.P19_K21 = e.GetElementAsDecimal(def + "K_21");
+                s.P20_K22 = e.GetElementAsDecimal(def + "K_22");
+                s.P21_K23 = e.GetElementAsDecimal(def + "K_23");
+                s.P22_K24 = e.GetElementAsDecimal(def + "K_24");
+                s.P23_K25 = e.GetElementAsDecimal(def + "K_25");
+                s.P24_K26 = e.GetElementAsDecimal(def + "K_26");
+                s.P25_K27 = e.GetElementAsDecimal(def + "K_27");
+                s.P26_K28 = e.GetElementAsDecimal(def + "K_28");
+                s.P27_K29 = e.GetElementAsDecimal(def + "K_29");
+                s.P28_K30 = e.GetElementAsDecimal(def + "K_30");
+                s.P29_K31 = e.GetElementAsDecimal(def + "K_31");
+                s.P30_K32 = e.GetElementAsDecimal(def + "K_32");
+                s.P31_K33 = e.GetElementAsDecimal(def + "K_33");
+                s.P32_K34 = e.GetElementAsDecimal(def + "K_34");
+                s.P33_K35 = e.GetElementAsDecimal(def + "K_35");
+                s.P34_K36 = e.GetElementAsDecimal(def + "K_36");
+                s.P35_K37 = e.GetElementAsDecimal(def + "K_37");
+                s.P36_K38 = e.GetElementAsDecimal(def + "K_38");
+                s.P37_K39 = e.GetElementAsDecimal(def + "K_39");
                 SprzedazList.Add(s);
             }
             foreach (var e in xdoc.Elements(def + "ZakupWiersz"))
@@ -218,8 +285,14 @@ namespace BrineNor.eDek.FormLib.Forms
                 z.P05_DowodZakupu = e.GetElementAsString(def + "DowodZakupu");
                 z.P06_DataZakupu = e.GetElementAsDateTime(def + "DataZakupu");
                 z.P07_DataWplywu = e.GetElementAsDateTime(def + "DataWplywu");
+                z.P08_K43 = e.GetElementAsDecimal(def + "K_43");
+                z.P09_K44 = e.GetElementAsDecimal(def + "K_44");
                 z.P10_K45 = e.GetElementAsDecimal(def + "K_45");
                 z.P11_K46 = e.GetElementAsDecimal(def + "K_46");
+                z.P12_K47 = e.GetElementAsDecimal(def + "K_47");
+                z.P13_K48 = e.GetElementAsDecimal(def + "K_48");
+                z.P14_K49 = e.GetElementAsDecimal(def + "K_49");
+                z.P15_K50 = e.GetElementAsDecimal(def + "K_50");
                 ZakupList.Add(z);
             }
         }

@@ -144,7 +144,7 @@ namespace BrineNor.eDek.FormLib.Forms
                 podmiot.Add(new XElement(etd + "OsobaNiefizyczna",
                     new XElement(etd + "NIP", P01_Nip),
                     new XElement(etd + "PelnaNazwa", P08a_Nazwa),
-                    P08b_Regon != "" ? new XElement(etd + "REGON", P08b_Regon) : null));
+                    !P08b_Regon.IsNullOrEmpty() ? new XElement(etd + "REGON", P08b_Regon) : null));
             }
             else if(P07_RodzajPłatnika == 2)
             {

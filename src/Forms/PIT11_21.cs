@@ -199,7 +199,7 @@ namespace BrineNor.eDek.FormLib.Forms
                     new XElement(etd + "OsobaNiefizyczna",
                         new XElement(etd + "NIP", P01_Nip),
                         new XElement(etd + "PelnaNazwa", P08a_Nazwa),
-                        P08b_Regon != "" ? new XElement(etd + "REGON", P08b_Regon) : null
+                        !StringExt.IsNullOrEmpty(P08b_Regon) ? new XElement(etd + "REGON", P08b_Regon) : null
                 ));
             else if (this.P07_RodzajPłatnika == 2)
                 e.Add(

@@ -169,7 +169,7 @@ namespace BrineNor.eDek.FormLib.Forms
 				xdoc.AddElement(etd + "NIP", P01_Nip);
 				xdoc.AddElement(etd + "PelnaNazwa", P08a_Nazwa);
 
-				if (P08b_Regon != null)
+				if (!StringExt.IsNullOrEmpty(P08b_Regon))
 					xdoc.AddElement(etd + "REGON", P08b_Regon);
 
 				xdoc.CloseElement();

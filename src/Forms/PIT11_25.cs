@@ -733,10 +733,8 @@ namespace BrineNor.eDek.FormLib.Forms {
 		/// </summary>
 		protected override void ParseXml(XElement xdoc) {
 
-			// The header lookup uses the document's own namespace, but every later lookup uses the
-			// fixed def namespace. An XML whose root is in another namespace passes the version
-			// check and then finds no Naglowek under def.
-			XNamespace ns = xdoc.Name.Namespace;
+			// Every lookup uses the document's own namespace, so both schema versions are read.
+			XNamespace ns = xdoc.Name.Namespace, def = ns;
 
 			// This throws a NullReferenceException if Naglowek, KodFormularza or the wersjaSchemy
 			// attribute is absent.
