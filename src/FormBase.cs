@@ -11,13 +11,12 @@ namespace BrineNor.eDek.FormLib
         /// </summary>
         public void SaveAs(string file)
         {
-            XDocument xDoc = new XDocument(new object[] { GenXml() });
+            XDocument xDoc = new XDocument(GenXml());
             xDoc.Save(file, SaveOptions.None);
         }
         public string ToXmlString()
         {
-            XElement xElement = GenXml();
-            return xElement.ToString();
+            return GenXml().ToString();
         }
         public void LoadXml(string xml)
         {

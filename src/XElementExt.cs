@@ -9,8 +9,7 @@ namespace BrineNor.eDek.FormLib
         public static int ToInt(this XElement xe)
         {
             // Throws on a non-numeric value, unlike GetElementAsInt.
-            int result = Int32.Parse(xe.Value);
-            return result;
+            return Int32.Parse(xe.Value);
         }
         public static string ToStr(this XElement xe)
         {

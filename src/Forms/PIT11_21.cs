@@ -479,7 +479,6 @@ namespace BrineNor.eDek.FormLib.Forms
         /// </summary>
         protected override void ParseXml(XElement xdoc)
         {
-            XElement doc = xdoc;
             XElement a;
 
             a = xdoc.Element(def + "Naglowek");

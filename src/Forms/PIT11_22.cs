@@ -705,7 +705,6 @@ namespace BrineNor.eDek.FormLib.Forms
         private void parseXml_10E(XElement xdoc)
         {
             XNamespace ns = def_10E;
-            XElement x = xdoc;
             XElement   k = xdoc.Element(ns + "Naglowek");
 
             // The explicit (int) cast parses the element text as XML, so the text has to be a
@@ -853,7 +852,6 @@ namespace BrineNor.eDek.FormLib.Forms
         private void parseXml_11E(XElement xdoc)
         {
             XNamespace ns = def_11E;
-            XElement x = xdoc;
             XElement k = xdoc.Element(ns + "Naglowek");
 
             P06_Cel = (int)k.Element(ns + "CelZlozenia");

@@ -437,7 +437,7 @@ namespace BrineNor.eDek.FormLib.Forms
 		/// </summary>
 		protected override void ParseXml(XElement xdoc)
 		{
-			XElement temp = xdoc, temp2 = xdoc.Element(def + "Naglowek");
+			XElement temp, temp2 = xdoc.Element(def + "Naglowek");
 
 			#region Naglowek
 

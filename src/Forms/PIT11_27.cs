@@ -659,7 +659,7 @@ namespace BrineNor.eDek.FormLib.Forms
         /// </summary>
         protected override void ParseXml(XElement xdoc)
         {
-            XElement pole = xdoc;
+            XElement pole;
 
             XElement naglowek = xdoc.Element(def + "Naglowek");
 

@@ -76,7 +76,6 @@ namespace BrineNor.eDek.Converter
                 {
                     fi.LoadFile(fileName);
                     kodFormularza = fi.KodSystemowy;
-                    var wersjaSchemy = fi.WersjaSchemy;
                     // Each older variant is lifted by chaining casts one version at a time, e.g.
                     // 24 to 25 to 26 to 27; every step relies on a conversion operator from the
                     // previous version, so a new variant needs only one more link.
