@@ -570,7 +570,7 @@ namespace BrineNor.eDek.FormLib.Forms
             // Each group from here on is written only when at least one amount in it is non-zero.
             // Inside a group, the amounts without their own check are written even when they are
             // 0.
-            if ((P36 != 0 || P37 != 0 || P38 != 0))
+            if (P36 != 0 || P37 != 0 || P38 != 0)
             {
                 k.Add(new XElement(ns + "P_36", P36));
                 k.Add(new XElement(ns + "P_37", P37));
@@ -578,7 +578,7 @@ namespace BrineNor.eDek.FormLib.Forms
             }
 
             // P41 is the only position in this group that is skipped when it is zero.
-            if ((P39 != 0 || P40 != 0 || P41 != 0 || P42 != 0))
+            if (P39 != 0 || P40 != 0 || P41 != 0 || P42 != 0)
             {
                 k.Add(new XElement(ns + "P_39", P39));
                 k.Add(new XElement(ns + "P_40", P40));
@@ -586,14 +586,14 @@ namespace BrineNor.eDek.FormLib.Forms
                 k.Add(new XElement(ns + "P_42", P42));
             }
 
-            if ((P43 != 0 || P44 != 0 || P45 != 0))
+            if (P43 != 0 || P44 != 0 || P45 != 0)
             {
                 k.Add(new XElement(ns + "P_43", P43));
                 k.Add(new XElement(ns + "P_44", P44));
                 k.Add(new XElement(ns + "P_45", P45));
             }
 
-            if ((P46 != 0 || P47 != 0 || P48 != 0))
+            if (P46 != 0 || P47 != 0 || P48 != 0)
             {
                 k.Add(new XElement(ns + "P_46", P46));
                 k.Add(new XElement(ns + "P_47", P47));
@@ -601,7 +601,7 @@ namespace BrineNor.eDek.FormLib.Forms
             }
 
             // P50 is the only position in this group that is skipped when it is zero.
-            if ((P49 != 0 || P50 != 0 || P51 != 0 || P52 != 0))
+            if (P49 != 0 || P50 != 0 || P51 != 0 || P52 != 0)
             {
                 k.Add(new XElement(ns + "P_49", P49));
                 if (P50 != 0) k.Add(new XElement(ns + "P_50", P50));
@@ -610,7 +610,7 @@ namespace BrineNor.eDek.FormLib.Forms
             }
 
             // P54 is the only position in this group that is skipped when it is zero.
-            if ((P53 != 0 || P54 != 0 || P55 != 0 || P56 != 0))
+            if (P53 != 0 || P54 != 0 || P55 != 0 || P56 != 0)
             {
                 k.Add(new XElement(ns + "P_53", P53));
                 if (P54 != 0) k.Add(new XElement(ns + "P_54", P54));
@@ -618,7 +618,7 @@ namespace BrineNor.eDek.FormLib.Forms
                 k.Add(new XElement(ns + "P_56", P56));
             }
 
-            if ((P57 != 0 || P58 != 0 || P59 != 0 || P60 != 0 || P61 != 0))
+            if (P57 != 0 || P58 != 0 || P59 != 0 || P60 != 0 || P61 != 0)
             {
                 k.Add(new XElement(ns + "P_57", P57));
                 k.Add(new XElement(ns + "P_58", P58));

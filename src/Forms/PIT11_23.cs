@@ -617,7 +617,7 @@ namespace BrineNor.eDek.FormLib.Forms
             ),
             new XElement(def + "Podmiot1",
                 new XAttribute("rola", "Płatnik"),
-                P07_RodzajPlatnika == 1 ? (XElement)
+                P07_RodzajPlatnika == 1 ?
                     new XElement (def + "OsobaNiefizyczna",
                         new XElement(etd + "NIP", P01_Nip),
                         new XElement(etd + "PelnaNazwa", P08a_Nazwa),
@@ -633,8 +633,8 @@ namespace BrineNor.eDek.FormLib.Forms
             new XElement(def + "Podmiot2",
                 new XAttribute("rola", "Podatnik"),
                 new XElement(def + "OsobaFizyczna",
-                    !P11_Pesel.IsNullOrEmpty() ? (XElement) new XElement(def + "PESEL", P11_Pesel) : null,
-                    !P11_Nip.IsNullOrEmpty() ? (XElement) new XElement(def + "NIP", P11_Nip) : null,
+                    !P11_Pesel.IsNullOrEmpty() ? new XElement(def + "PESEL", P11_Pesel) : null,
+                    !P11_Nip.IsNullOrEmpty() ? new XElement(def + "NIP", P11_Nip) : null,
                     new XElement(def + "ImiePierwsze", P16_Imie),
                     new XElement(def + "Nazwisko", P15_Nazwisko),
                     new XElement(def + "DataUrodzenia", P17_DataUrodzenia.ToString("yyyy-MM-dd")) 
@@ -674,18 +674,18 @@ namespace BrineNor.eDek.FormLib.Forms
                         new XAttribute("poz", "P_18A"),
                         P18_KrajKod
                     ),
-                    !P19_Wojewodztwo.IsNullOrEmpty() ? (XElement) new XElement(def + "Wojewodztwo", P19_Wojewodztwo) : null,
-                    !P20_Powiat.IsNullOrEmpty() ? (XElement) new XElement(def + "Powiat", P20_Powiat) : null,
-                    !P21_Gmina.IsNullOrEmpty() ? (XElement) new XElement(def + "Gmina", P21_Gmina) : null,
-                    !P22_Ulica.IsNullOrEmpty() ? (XElement) new XElement(def + "Ulica",
+                    !P19_Wojewodztwo.IsNullOrEmpty() ? new XElement(def + "Wojewodztwo", P19_Wojewodztwo) : null,
+                    !P20_Powiat.IsNullOrEmpty() ? new XElement(def + "Powiat", P20_Powiat) : null,
+                    !P21_Gmina.IsNullOrEmpty() ? new XElement(def + "Gmina", P21_Gmina) : null,
+                    !P22_Ulica.IsNullOrEmpty() ? new XElement(def + "Ulica",
                         new XAttribute("poz", "P_22"),
                         P22_Ulica
                     ) : null,
-                    !P23_NrDomu.IsNullOrEmpty() ? (XElement) new XElement(def + "NrDomu",
+                    !P23_NrDomu.IsNullOrEmpty() ? new XElement(def + "NrDomu",
                         new XAttribute("poz", "P_23"),
                         P23_NrDomu
                     ) : null,
-                    !P24_NrLokalu.IsNullOrEmpty() ? (XElement) new XElement(def + "NrLokalu",
+                    !P24_NrLokalu.IsNullOrEmpty() ? new XElement(def + "NrLokalu",
                         new XAttribute("poz", "P_24"),
                         P24_NrLokalu
                     ) : null,
@@ -693,11 +693,11 @@ namespace BrineNor.eDek.FormLib.Forms
                         new XAttribute("poz", "P_25"),
                         P25_Miejscowosc
                     ),
-                    !P26_KodPocztowy.IsNullOrEmpty() ? (XElement) new XElement(def + "KodPocztowy",
+                    !P26_KodPocztowy.IsNullOrEmpty() ? new XElement(def + "KodPocztowy",
                         new XAttribute("poz", "P_26"),
                         P26_KodPocztowy
                     ) : null,
-                    !P27_Poczta.IsNullOrEmpty() ? (XElement) new XElement(def + "Poczta", P27_Poczta) : null
+                    !P27_Poczta.IsNullOrEmpty() ? new XElement(def + "Poczta", P27_Poczta) : null
                 )
             );
             var pozycje = deklaracja.Element(def + "PozycjeSzczegolowe");

@@ -1,4 +1,3 @@
-#pragma warning disable 0108
 using System;
 using System.Xml.Linq;
 
@@ -193,7 +192,7 @@ namespace BrineNor.eDek.FormLib.Forms
 			// The foreign identifier is written as a set of three. If any one of P13, P14 or P15
 			// is filled, all three elements are added, and the empty ones are added too. The check
 			// treats P14 = 0 as "not set".
-			if ((!P13_ZagranicznyNIP.IsNullOrEmpty() || P14_RodzajZagranicznegoNIPu != 0) || !P15_KrajWydaniaZagranicznegoNIPu.IsNullOrEmpty())
+			if (!P13_ZagranicznyNIP.IsNullOrEmpty() || P14_RodzajZagranicznegoNIPu != 0 || !P15_KrajWydaniaZagranicznegoNIPu.IsNullOrEmpty())
 			{
 				x.AddElement(def + "NrId", new XAttribute("poz", "P_13"), P13_ZagranicznyNIP);
 				x.AddElement(def + "RodzajNrId", new XAttribute("poz", "P_14"), P14_RodzajZagranicznegoNIPu);
@@ -203,7 +202,7 @@ namespace BrineNor.eDek.FormLib.Forms
 			// The address block is written only when at least one address field is filled. Once it
 			// is open, KodKraju and Miejscowosc are always added, even when empty. The other
 			// address parts are added only when they hold text.
-			if ((((((((!P19_KrajKod.IsNullOrEmpty() || !P20_Wojewodztwo.IsNullOrEmpty()) || !P21_Powiat.IsNullOrEmpty()) || !P22_Gmina.IsNullOrEmpty()) || !P23_Ulica.IsNullOrEmpty()) || !P24_NrDomu.IsNullOrEmpty()) || !P25_NrLokalu.IsNullOrEmpty()) || !P26_Miejscowosc.IsNullOrEmpty()) || !P27_KodPocztowy.IsNullOrEmpty())
+			if (!P19_KrajKod.IsNullOrEmpty() || !P20_Wojewodztwo.IsNullOrEmpty() || !P21_Powiat.IsNullOrEmpty() || !P22_Gmina.IsNullOrEmpty() || !P23_Ulica.IsNullOrEmpty() || !P24_NrDomu.IsNullOrEmpty() || !P25_NrLokalu.IsNullOrEmpty() || !P26_Miejscowosc.IsNullOrEmpty() || !P27_KodPocztowy.IsNullOrEmpty())
 			{
 				x.StartElement(def + "AdresZamieszkania");
 				x.AddAttribute("rodzajAdresu", "RAD");
@@ -352,7 +351,7 @@ namespace BrineNor.eDek.FormLib.Forms
 			if (P85 != decimal.Zero) { x.AddElement(def + "P_85", P85); }
 			// P_86 is always written when any of P86 to P88 is nonzero. P_87 and P_88 are written
 			// only when they are nonzero themselves.
-			if ((P86 != decimal.Zero || P87 != decimal.Zero) || P88 != decimal.Zero)
+			if (P86 != decimal.Zero || P87 != decimal.Zero || P88 != decimal.Zero)
 			{
 				x.AddElement(def + "P_86", P86);
 				if (P87 != decimal.Zero) { x.AddElement(def + "P_87", P87); }
