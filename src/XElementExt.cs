@@ -35,7 +35,7 @@ namespace BrineNor.eDek.FormLib
         {
             // NumberStyles.Number reads the number decimal separator, which this invariant-style
             // NumberFormatInfo sets to "."; e.g. "1234.56" parses to 1234.56.
-            NumberFormatInfo fi = new NumberFormatInfo() { CurrencyDecimalSeparator = "." };
+            NumberFormatInfo fi = new NumberFormatInfo() { NumberDecimalSeparator = "." };
             decimal val;
             if (xe.Element(xn) != null && decimal.TryParse(xe.Element(xn).Value, NumberStyles.Number, fi, out val))
                 return val;
