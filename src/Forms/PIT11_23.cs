@@ -383,8 +383,8 @@ namespace BrineNor.eDek.FormLib.Forms
             if (P07_RodzajPlatnika == 1)
             {
                 // A non-natural-person payer takes its NIP, name and REGON from the etd namespace.
-                // A natural-person payer (line 388) takes its elements from def. ParseXml reads
-                // them back from the same namespaces.
+                // A natural-person payer, in the branch below, takes its elements from def. ParseXml
+                // reads them back from the same namespaces.
                 ew.StartElement(def + "OsobaNiefizyczna");
                 ew.AddElement(etd + "NIP", P01_Nip);
                 ew.AddElement(etd + "PelnaNazwa", P08a_Nazwa);
@@ -432,7 +432,7 @@ namespace BrineNor.eDek.FormLib.Forms
                     P14_KrajWydaniaZagranicznegoNIPu);
             }
             // This closes OsobaFizyczna only. Podmiot2 stays open so that AdresZamieszkania
-            // becomes its child, and line 447 closes Podmiot2.
+            // becomes its child, and the CloseElement after the address closes Podmiot2.
             ew.CloseElement();
 
             // The address block is written only when at least one address field is filled.
@@ -444,7 +444,7 @@ namespace BrineNor.eDek.FormLib.Forms
             {
                 ew.StartElement(def + "AdresZamieszkania");
                 ew.AddAttribute("rodzajAdresu", "RAD");
-                // KodKraju and Miejscowosc (line 440) are written even when they are empty,
+                // KodKraju and Miejscowosc are written even when they are empty,
                 // because the block was opened on the strength of another field. Every other
                 // address element is written only when it has a value.
                 ew.AddElement(def + "KodKraju", new XAttribute("poz", "P_18A"), P18_KrajKod);
@@ -817,8 +817,8 @@ namespace BrineNor.eDek.FormLib.Forms
             {
                 node = node.Element(def + "OsobaNiefizyczna");
                 P07_RodzajPlatnika = 1;
-                // The payer NIP is read from etd under OsobaNiefizyczna (line 762) and from def
-                // under OsobaFizyczna (line 770), matching the namespaces used when writing.
+                // The payer NIP is read from etd under OsobaNiefizyczna and from def
+                // under OsobaFizyczna, matching the namespaces used when writing.
                 P01_Nip = node.GetElementAsString(etd + "NIP");
                 P08a_Nazwa = node.GetElementAsString(etd + "PelnaNazwa");
                 P08b_Regon = node.GetElementAsString(etd + "REGON");
@@ -924,7 +924,7 @@ namespace BrineNor.eDek.FormLib.Forms
             csv.AppendField(P01_Nip);
             csv.AppendField(P04_Rok);
             // Only the tax office code is exported, not its name, and the same holds for the
-            // country on line 870.
+            // country, exported by its code P18_KrajKod.
             csv.AppendField(P05_UrzadSkarbowyKod);
             csv.AppendField(P06_Cel);
             csv.AppendField(P07_RodzajPlatnika);

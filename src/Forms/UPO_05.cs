@@ -4,7 +4,7 @@ using System.Xml.Linq;
 namespace BrineNor.eDek.FormLib.Forms
 {
     /// <summary>
-    /// The only form here that implements IFormInfo, with fixed identity values.
+    /// Implements IFormInfo with fixed identity values.
     /// </summary>
     public class UPO_05 : FormBase, IFormInfo
     {
