@@ -128,103 +128,103 @@ namespace BrineNor.eDek.FormLib.Forms
 		/// </summary>
 		protected override XElement GenXml()
 		{
-			XWriter xdoc = new XWriter();
+			XWriter doc = new XWriter();
 
-			xdoc.CreateDocument(def + "Deklaracja");
+			doc.CreateDocument(def + "Deklaracja");
 			// Declares the etd prefix on the root so that the subject elements built from etd
 			// names share this one declaration.
-			xdoc.AddAttribute(XNamespace.Xmlns + "etd", etd);
+			doc.AddAttribute(XNamespace.Xmlns + "etd", etd);
 
 			#region Naglowek
 
 			// These header attributes and values repeat the IFormInfo constants above. Both places
 			// must change together when the form version changes.
-			xdoc.StartElement(def + "Naglowek");
-			xdoc.StartElement(def + "KodFormularza");
-			xdoc.AddAttribute("kodPodatku", "PIT");
-			xdoc.AddAttribute("kodSystemowy", "PIT-11 (24)");
-			xdoc.AddAttribute("rodzajZobowiazania", "Z");
-			xdoc.AddAttribute("wersjaSchemy", "1-0E");
-			xdoc.AddText("PIT-11");
-			xdoc.CloseElement();
-			xdoc.AddElement(def + "WariantFormularza", "24");
+			doc.StartElement(def + "Naglowek");
+			doc.StartElement(def + "KodFormularza");
+			doc.AddAttribute("kodPodatku", "PIT");
+			doc.AddAttribute("kodSystemowy", "PIT-11 (24)");
+			doc.AddAttribute("rodzajZobowiazania", "Z");
+			doc.AddAttribute("wersjaSchemy", "1-0E");
+			doc.AddText("PIT-11");
+			doc.CloseElement();
+			doc.AddElement(def + "WariantFormularza", "24");
 			// The poz attribute ties the element to its printed position number on the form.
-			xdoc.AddElement(def + "CelZlozenia", new XAttribute("poz", "P_6"), P06_Cel);
-			xdoc.AddElement(def + "Rok", P04_Rok);
-			xdoc.AddElement(def + "KodUrzedu", P05_UrzadSkarbowyKod);
-			xdoc.CloseElement();
+			doc.AddElement(def + "CelZlozenia", new XAttribute("poz", "P_6"), P06_Cel);
+			doc.AddElement(def + "Rok", P04_Rok);
+			doc.AddElement(def + "KodUrzedu", P05_UrzadSkarbowyKod);
+			doc.CloseElement();
 
 			#endregion
 
 			#region Podmiot 1
 
-			xdoc.StartElement(def + "Podmiot1");
-			xdoc.AddAttribute("rola", "Płatnik/Składający");
+			doc.StartElement(def + "Podmiot1");
+			doc.AddAttribute("rola", "Płatnik/Składający");
 
 			// Only codes 1 and 2 produce a payer element. Any other value leaves Podmiot1 with
 			// just its role attribute.
 			if (P07_RodzajPlatnika == 1) // Niefizyczna
 			{
-				xdoc.StartElement(etd + "OsobaNiefizyczna");
-				xdoc.AddElement(etd + "NIP", P01_Nip);
-				xdoc.AddElement(etd + "PelnaNazwa", P08a_Nazwa);
+				doc.StartElement(etd + "OsobaNiefizyczna");
+				doc.AddElement(etd + "NIP", P01_Nip);
+				doc.AddElement(etd + "PelnaNazwa", P08a_Nazwa);
 
 				if (!StringExt.IsNullOrEmpty(P08b_Regon))
-					xdoc.AddElement(etd + "REGON", P08b_Regon);
+					doc.AddElement(etd + "REGON", P08b_Regon);
 
-				xdoc.CloseElement();
+				doc.CloseElement();
 			}
 			else if (P07_RodzajPlatnika == 2) // Fizyczna
 			{
-				xdoc.StartElement(etd + "OsobaFizyczna");
+				doc.StartElement(etd + "OsobaFizyczna");
 
 				// A natural-person payer is identified the same way, PESEL first and NIP
 				// otherwise. The non-natural branch always uses NIP.
 				if (!StringExt.IsNullOrEmpty(P01_Pesel))
-					xdoc.AddElement(etd + "PESEL", P01_Pesel);
+					doc.AddElement(etd + "PESEL", P01_Pesel);
 				else
-					xdoc.AddElement(etd + "NIP", P01_Nip);
+					doc.AddElement(etd + "NIP", P01_Nip);
 
-				xdoc.AddElement(etd + "ImiePierwsze", P09a_Imie);
-				xdoc.AddElement(etd + "Nazwisko", P09b_Nazwisko);
+				doc.AddElement(etd + "ImiePierwsze", P09a_Imie);
+				doc.AddElement(etd + "Nazwisko", P09b_Nazwisko);
 				// Dates are written as yyyy-MM-dd. DateTime is never null here, so an unset date
 				// is still written, as 0001-01-01.
-				xdoc.AddElement(etd + "DataUrodzenia", P09c_DataUrodzenia.ToString("yyyy-MM-dd"));
-				xdoc.CloseElement();
+				doc.AddElement(etd + "DataUrodzenia", P09c_DataUrodzenia.ToString("yyyy-MM-dd"));
+				doc.CloseElement();
 			}
 
-			xdoc.CloseElement();
+			doc.CloseElement();
 
 			#endregion
 
 			#region Podmiot 2
 
-			xdoc.StartElement(def + "Podmiot2");
-			xdoc.AddAttribute("rola", "Podatnik");
-			xdoc.StartElement(def + "OsobaFizyczna");
+			doc.StartElement(def + "Podmiot2");
+			doc.AddAttribute("rola", "Podatnik");
+			doc.StartElement(def + "OsobaFizyczna");
 
 			// The taxpayer is identified by PESEL when one is given; NIP is written only as the
 			// fallback, so setting both still sends only PESEL.
 			if (!StringExt.IsNullOrEmpty(P11_Pesel))
-				xdoc.AddElement(etd + "PESEL", P11_Pesel);
+				doc.AddElement(etd + "PESEL", P11_Pesel);
 			else
-				xdoc.AddElement(etd + "NIP", P11_Nip);
+				doc.AddElement(etd + "NIP", P11_Nip);
 
-			xdoc.AddElement(etd + "ImiePierwsze", P16_Imie);
-			xdoc.AddElement(etd + "Nazwisko", P15_Nazwisko);
-			xdoc.AddElement(etd + "DataUrodzenia", P17_DataUrodzenia.ToString("yyyy-MM-dd"));
+			doc.AddElement(etd + "ImiePierwsze", P16_Imie);
+			doc.AddElement(etd + "Nazwisko", P15_Nazwisko);
+			doc.AddElement(etd + "DataUrodzenia", P17_DataUrodzenia.ToString("yyyy-MM-dd"));
 
 			// The three foreign-identifier fields go out as a group: any one of them being set
 			// writes all three. Example: only P13 = 1 still writes NrId and KodKrajuWydania from
 			// whatever those fields hold.
 			if (!StringExt.IsNullOrEmpty(P12_ZagranicznyNIP) || P13_RodzajZagranicznegoNIPu != 0 || !StringExt.IsNullOrEmpty(P14_KrajWydaniaZagranicznegoNIPu))
 			{
-				xdoc.AddElement(def + "NrId", new XAttribute("poz", "P_12"), P12_ZagranicznyNIP);
-				xdoc.AddElement(def + "RodzajNrId", new XAttribute("poz", "P_13"), P13_RodzajZagranicznegoNIPu);
-				xdoc.AddElement(def + "KodKrajuWydania", new XAttribute("poz", "P_14A"), P14_KrajWydaniaZagranicznegoNIPu);
+				doc.AddElement(def + "NrId", new XAttribute("poz", "P_12"), P12_ZagranicznyNIP);
+				doc.AddElement(def + "RodzajNrId", new XAttribute("poz", "P_13"), P13_RodzajZagranicznegoNIPu);
+				doc.AddElement(def + "KodKrajuWydania", new XAttribute("poz", "P_14A"), P14_KrajWydaniaZagranicznegoNIPu);
 			}
 
-			xdoc.CloseElement();
+			doc.CloseElement();
 
 			// The address block is emitted only if at least one address field is set. Once it is
 			// emitted, KodKraju and Miejscowosc are always written, because the schema position of
@@ -233,40 +233,40 @@ namespace BrineNor.eDek.FormLib.Forms
 				!StringExt.IsNullOrEmpty(P22_Ulica) || !StringExt.IsNullOrEmpty(P23_NrDomu) || !StringExt.IsNullOrEmpty(P24_NrLokalu) || !StringExt.IsNullOrEmpty(P25_Miejscowosc) ||
 				!StringExt.IsNullOrEmpty(P26_KodPocztowy) || !StringExt.IsNullOrEmpty(P27_Poczta))
 			{
-				xdoc.StartElement(def + "AdresZamieszkania");
-				xdoc.AddAttribute("rodzajAdresu", "RAD");
-				xdoc.AddElement(def + "KodKraju", new XAttribute("poz", "P_18A"), P18_KrajKod);
+				doc.StartElement(def + "AdresZamieszkania");
+				doc.AddAttribute("rodzajAdresu", "RAD");
+				doc.AddElement(def + "KodKraju", new XAttribute("poz", "P_18A"), P18_KrajKod);
 
 				if (!StringExt.IsNullOrEmpty(P19_Wojewodztwo))
-					xdoc.AddElement(def + "Wojewodztwo", P19_Wojewodztwo);
+					doc.AddElement(def + "Wojewodztwo", P19_Wojewodztwo);
 				if (!StringExt.IsNullOrEmpty(P20_Powiat))
-					xdoc.AddElement(def + "Powiat", P20_Powiat);
+					doc.AddElement(def + "Powiat", P20_Powiat);
 				if (!StringExt.IsNullOrEmpty(P21_Gmina))
-					xdoc.AddElement(def + "Gmina", P21_Gmina);
+					doc.AddElement(def + "Gmina", P21_Gmina);
 				if (!StringExt.IsNullOrEmpty(P22_Ulica))
-					xdoc.AddElement(def + "Ulica", new XAttribute("poz", "P_22"), P22_Ulica);
+					doc.AddElement(def + "Ulica", new XAttribute("poz", "P_22"), P22_Ulica);
 				if (!StringExt.IsNullOrEmpty(P23_NrDomu))
-					xdoc.AddElement(def + "NrDomu", new XAttribute("poz", "P_23"), P23_NrDomu);
+					doc.AddElement(def + "NrDomu", new XAttribute("poz", "P_23"), P23_NrDomu);
 				if (!StringExt.IsNullOrEmpty(P24_NrLokalu))
-					xdoc.AddElement(def + "NrLokalu", new XAttribute("poz", "P_24"), P24_NrLokalu);
-				xdoc.AddElement(def + "Miejscowosc", new XAttribute("poz", "P_25"), P25_Miejscowosc);
+					doc.AddElement(def + "NrLokalu", new XAttribute("poz", "P_24"), P24_NrLokalu);
+				doc.AddElement(def + "Miejscowosc", new XAttribute("poz", "P_25"), P25_Miejscowosc);
 				if (!StringExt.IsNullOrEmpty(P26_KodPocztowy))
-					xdoc.AddElement(def + "KodPocztowy", new XAttribute("poz", "P_26"), P26_KodPocztowy);
+					doc.AddElement(def + "KodPocztowy", new XAttribute("poz", "P_26"), P26_KodPocztowy);
 				if (!StringExt.IsNullOrEmpty(P27_Poczta))
-					xdoc.AddElement(def + "Poczta", P27_Poczta);
+					doc.AddElement(def + "Poczta", P27_Poczta);
 
-				xdoc.CloseElement();
+				doc.CloseElement();
 			}
 
-			xdoc.CloseElement();
+			doc.CloseElement();
 
 			#endregion
 
 			#region Pozycje
 
-			xdoc.StartElement(def + "PozycjeSzczegolowe");
+			doc.StartElement(def + "PozycjeSzczegolowe");
 			// P_10 and P_85 are written unconditionally, even when zero.
-			xdoc.AddElement(def + "P_10", P10_RodzajObowiazkuPodatkowego);
+			doc.AddElement(def + "P_10", P10_RodzajObowiazkuPodatkowego);
 
 			// The cost block is written when P28_Koszty holds one of the codes 1 to 4 or when any
 			// amount P29 to P35 is non-zero. Any other code is left out, even if amounts are
@@ -276,20 +276,20 @@ namespace BrineNor.eDek.FormLib.Forms
 				P29 != 0 || P30 != 0 || P31 != 0 || P32 != 0 || P33 != 0 || P34 != 0 || P35 != 0)
 			{
 				if (P28_Koszty == 1 || P28_Koszty == 2 || P28_Koszty == 3 || P28_Koszty == 4)
-					xdoc.AddElement(def + "P_28", P28_Koszty);
-				xdoc.AddElement(def + "P_29", P29);
+					doc.AddElement(def + "P_28", P28_Koszty);
+				doc.AddElement(def + "P_29", P29);
 				if (P30 != 0)
-					xdoc.AddElement(def + "P_30", P30);
-				xdoc.AddElement(def + "P_31", P31);
+					doc.AddElement(def + "P_30", P30);
+				doc.AddElement(def + "P_31", P31);
 				if (P32 != 0)
-					xdoc.AddElement(def + "P_32", P32);
-				xdoc.AddElement(def + "P_33", P33);
+					doc.AddElement(def + "P_32", P32);
+				doc.AddElement(def + "P_33", P33);
 				// P34 and P35 are written together or not at all. Example: P34 = 0 and P35 =
 				// 120.50 writes both, with P_34 as 0.
 				if (P34 != 0 || P35 != 0)
 				{
-					xdoc.AddElement(def + "P_34", P34);
-					xdoc.AddElement(def + "P_35", P35);
+					doc.AddElement(def + "P_34", P34);
+					doc.AddElement(def + "P_35", P35);
 				}
 			}
 
@@ -297,90 +297,90 @@ namespace BrineNor.eDek.FormLib.Forms
 			// for the members guarded by their own non-zero check.
 			if (P36 != 0 || P37 != 0 || P38 != 0)
 			{
-				xdoc.AddElement(def + "P_36", P36);
-				xdoc.AddElement(def + "P_37", P37);
-				xdoc.AddElement(def + "P_38", P38);
+				doc.AddElement(def + "P_36", P36);
+				doc.AddElement(def + "P_37", P37);
+				doc.AddElement(def + "P_38", P38);
 			}
 			if (P39 != 0 || P40 != 0 || P41 != 0 || P42 != 0)
 			{
-				xdoc.AddElement(def + "P_39", P39);
-				xdoc.AddElement(def + "P_40", P40);
+				doc.AddElement(def + "P_39", P39);
+				doc.AddElement(def + "P_40", P40);
 				if (P41 != 0)
-					xdoc.AddElement(def + "P_41", P41);
-				xdoc.AddElement(def + "P_42", P42);
+					doc.AddElement(def + "P_41", P41);
+				doc.AddElement(def + "P_42", P42);
 			}
 
 			if (P43 != 0 || P44 != 0 || P45 != 0)
 			{
-				xdoc.AddElement(def + "P_43", P43);
-				xdoc.AddElement(def + "P_44", P44);
-				xdoc.AddElement(def + "P_45", P45);
+				doc.AddElement(def + "P_43", P43);
+				doc.AddElement(def + "P_44", P44);
+				doc.AddElement(def + "P_45", P45);
 			}
 			if (P46 != 0 || P47 != 0 || P48 != 0)
 			{
-				xdoc.AddElement(def + "P_46", P46);
-				xdoc.AddElement(def + "P_47", P47);
-				xdoc.AddElement(def + "P_48", P48);
+				doc.AddElement(def + "P_46", P46);
+				doc.AddElement(def + "P_47", P47);
+				doc.AddElement(def + "P_48", P48);
 			}
 
 			if (P49 != 0 || P50 != 0 || P51 != 0 || P52 != 0)
 			{
-				xdoc.AddElement(def + "P_49", P49);
+				doc.AddElement(def + "P_49", P49);
 				if (P50 != 0)
-					xdoc.AddElement(def + "P_50", P50);
-				xdoc.AddElement(def + "P_51", P51);
-				xdoc.AddElement(def + "P_52", P52);
+					doc.AddElement(def + "P_50", P50);
+				doc.AddElement(def + "P_51", P51);
+				doc.AddElement(def + "P_52", P52);
 			}
 			if (P53 != 0 || P54 != 0 || P55 != 0 || P56 != 0)
 			{
-				xdoc.AddElement(def + "P_53", P53);
+				doc.AddElement(def + "P_53", P53);
 				if (P54 != 0)
-					xdoc.AddElement(def + "P_54", P54);
-				xdoc.AddElement(def + "P_55", P55);
-				xdoc.AddElement(def + "P_56", P56);
+					doc.AddElement(def + "P_54", P54);
+				doc.AddElement(def + "P_55", P55);
+				doc.AddElement(def + "P_56", P56);
 			}
 
 			if (P57 != 0 || P58 != 0 || P59 != 0 || P60 != 0 || P61 != 0)
 			{
-				xdoc.AddElement(def + "P_57", P57);
-				xdoc.AddElement(def + "P_58", P58);
-				xdoc.AddElement(def + "P_59", P59);
+				doc.AddElement(def + "P_57", P57);
+				doc.AddElement(def + "P_58", P58);
+				doc.AddElement(def + "P_59", P59);
 				// P60 and P61 are nested pairs inside their group, written only when either is
 				// non-zero.
 				if (P60 != 0 || P61 != 0)
 				{
-					xdoc.AddElement(def + "P_60", P60);
-					xdoc.AddElement(def + "P_61", P61);
+					doc.AddElement(def + "P_60", P60);
+					doc.AddElement(def + "P_61", P61);
 				}
 			}
 
 			if (P62 != 0 || P63 != 0 || P64 != 0 || P65 != 0)
 			{
-				xdoc.AddElement(def + "P_62", P62);
+				doc.AddElement(def + "P_62", P62);
 				if (P63 != 0)
-					xdoc.AddElement(def + "P_63", P63);
-				xdoc.AddElement(def + "P_64", P64);
-				xdoc.AddElement(def + "P_65", P65);
+					doc.AddElement(def + "P_63", P63);
+				doc.AddElement(def + "P_64", P64);
+				doc.AddElement(def + "P_65", P65);
 			}
 			if (P66 != 0 || P67 != 0 || P68 != 0 || P69 != 0)
 			{
-				xdoc.AddElement(def + "P_66", P66);
-				xdoc.AddElement(def + "P_67", P67);
+				doc.AddElement(def + "P_66", P66);
+				doc.AddElement(def + "P_67", P67);
 				if (P68 != 0)
-					xdoc.AddElement(def + "P_68", P68);
-				xdoc.AddElement(def + "P_69", P69);
+					doc.AddElement(def + "P_68", P68);
+				doc.AddElement(def + "P_69", P69);
 			}
 			if (P70 != 0 || P71 != 0)
 			{
-				xdoc.AddElement(def + "P_70", P70);
+				doc.AddElement(def + "P_70", P70);
 				if (P71 != 0)
-					xdoc.AddElement(def + "P_71", P71);
+					doc.AddElement(def + "P_71", P71);
 			}
 			if (P72 != 0 || P73 != 0)
 			{
-				xdoc.AddElement(def + "P_72", P72);
+				doc.AddElement(def + "P_72", P72);
 				if (P73 != 0)
-					xdoc.AddElement(def + "P_73", P73);
+					doc.AddElement(def + "P_73", P73);
 			}
 
 			// The outer test covers P74 to P81, but P74 alone is written only when non-zero. Each
@@ -389,45 +389,45 @@ namespace BrineNor.eDek.FormLib.Forms
 			if (P74 != 0 || !StringExt.IsNullOrEmpty(P75) || P76 != 0 || !StringExt.IsNullOrEmpty(P77) || P78 != 0 || !StringExt.IsNullOrEmpty(P79) || P80 != 0 || P81 != 0)
 			{
 				if (P74 != 0)
-					xdoc.AddElement(def + "P_74", P74);
+					doc.AddElement(def + "P_74", P74);
 				if (!StringExt.IsNullOrEmpty(P75) || P76 != 0)
 				{
-					xdoc.AddElement(def + "P_75", P75);
-					xdoc.AddElement(def + "P_76", P76);
+					doc.AddElement(def + "P_75", P75);
+					doc.AddElement(def + "P_76", P76);
 				}
 				if (!StringExt.IsNullOrEmpty(P77) || P78 != 0)
 				{
-					xdoc.AddElement(def + "P_77", P77);
-					xdoc.AddElement(def + "P_78", P78);
+					doc.AddElement(def + "P_77", P77);
+					doc.AddElement(def + "P_78", P78);
 				}
 				if (!StringExt.IsNullOrEmpty(P79) || P80 != 0)
 				{
-					xdoc.AddElement(def + "P_79", P79);
-					xdoc.AddElement(def + "P_80", P80);
+					doc.AddElement(def + "P_79", P79);
+					doc.AddElement(def + "P_80", P80);
 				}
-				xdoc.AddElement(def + "P_81", P81);
+				doc.AddElement(def + "P_81", P81);
 			}
 
 			if (P82 != 0)
-				xdoc.AddElement(def + "P_82", P82);
+				doc.AddElement(def + "P_82", P82);
 			if (P83 != 0)
-				xdoc.AddElement(def + "P_83", P83);
+				doc.AddElement(def + "P_83", P83);
 			if (P84 != 0)
-				xdoc.AddElement(def + "P_84", P84);
+				doc.AddElement(def + "P_84", P84);
 
-			xdoc.AddElement(def + "P_85", P85_PITR);
+			doc.AddElement(def + "P_85", P85_PITR);
 
-			xdoc.CloseElement();
+			doc.CloseElement();
 			#endregion
 
 			#region Pouczenie
 
 			// The notice element is a fixed constant and is not backed by a property.
-			xdoc.AddElement(def + "Pouczenie", 1);
+			doc.AddElement(def + "Pouczenie", 1);
 
 			#endregion
 
-			return xdoc.root;
+			return doc.root;
 		}
 
 		/// <summary>
