@@ -405,98 +405,98 @@ namespace BrineNor.eDek.FormLib.Forms {
 		/// written only when at least one of their amounts is non-zero.
 		/// </summary>
 		protected override XElement GenXml() {
-			XWriter root = new XWriter();
-			root.CreateDocument(def+"Deklaracja");
+			XWriter doc = new XWriter();
+			doc.CreateDocument(def+"Deklaracja");
 			// This declares the etd prefix on the root. Person elements below use the etd
 			// namespace, while everything else uses def.
-			root.AddAttribute(XNamespace.Xmlns + "etd", etd);
+			doc.AddAttribute(XNamespace.Xmlns + "etd", etd);
 
 
 
-			root.StartElement(def + "Naglowek");
+			doc.StartElement(def + "Naglowek");
 
-			root.StartElement(def + "KodFormularza");
-			root.AddAttribute("kodPodatku", "PIT");
+			doc.StartElement(def + "KodFormularza");
+			doc.AddAttribute("kodPodatku", "PIT");
 			// This repeats KodSystemowy as a literal. Both must change together.
-			root.AddAttribute("kodSystemowy", "PIT-11 (25)");
-			root.AddAttribute("rodzajZobowiazania", "Z");
-			root.AddAttribute("wersjaSchemy", WersjaSchemy);
+			doc.AddAttribute("kodSystemowy", "PIT-11 (25)");
+			doc.AddAttribute("rodzajZobowiazania", "Z");
+			doc.AddAttribute("wersjaSchemy", WersjaSchemy);
 
-			root.AddText("PIT-11");
-			root.CloseElement(); //KodFormularza
+			doc.AddText("PIT-11");
+			doc.CloseElement(); //KodFormularza
 
-			root.AddElement(def + "WariantFormularza", "25");
+			doc.AddElement(def + "WariantFormularza", "25");
 
-			root.AddElement(def + "CelZlozenia", new XAttribute("poz", "P_7"), P07_Cel);
+			doc.AddElement(def + "CelZlozenia", new XAttribute("poz", "P_7"), P07_Cel);
 
-			root.AddElement(def + "Rok", P04_Rok);
+			doc.AddElement(def + "Rok", P04_Rok);
 
-			root.AddElement(def + "KodUrzedu", P06_UrzadSkarbowyKod);
+			doc.AddElement(def + "KodUrzedu", P06_UrzadSkarbowyKod);
 
-			root.CloseElement(); //Naglowek
+			doc.CloseElement(); //Naglowek
 
 
 
-			root.StartElement(def + "Podmiot1");
-			root.AddAttribute("rola", "Płatnik/Składający");
+			doc.StartElement(def + "Podmiot1");
+			doc.AddAttribute("rola", "Płatnik/Składający");
 
 
 			// For any value other than 1 or 2, Podmiot1 is written with no child elements.
 			if (P08_RodzajPlatnika == 1) {
 				//osoba niefizyczna
-				root.StartElement(def + "OsobaNiefizyczna");
+				doc.StartElement(def + "OsobaNiefizyczna");
 
-				root.AddElement(def + "NIP", P01_Nip);
+				doc.AddElement(def + "NIP", P01_Nip);
 
-				root.AddElement(def + "PelnaNazwa", P09_Nazwa);
+				doc.AddElement(def + "PelnaNazwa", P09_Nazwa);
 
-				root.CloseElement(); //OsobaNiefizyczna
+				doc.CloseElement(); //OsobaNiefizyczna
 			}
 			else if (P08_RodzajPlatnika == 2) {
 				//osoba fizyczna
-				root.StartElement(def + "OsobaFizyczna");
+				doc.StartElement(def + "OsobaFizyczna");
 
 				//NIP podatnika
 				if (!String.IsNullOrEmpty(P01_Pesel)) {
-					root.AddElement(etd + "PESEL", P01_Pesel);
+					doc.AddElement(etd + "PESEL", P01_Pesel);
 				}
 				else {
-					root.AddElement(etd + "NIP", P01_Nip);
+					doc.AddElement(etd + "NIP", P01_Nip);
 				}
 
 				//ImiePierwsze
-				root.AddElement(etd + "ImiePierwsze", P10a_Imie);
+				doc.AddElement(etd + "ImiePierwsze", P10a_Imie);
 
 				//NazwaPodatnika
-				root.AddElement(etd + "Nazwisko", P10b_Nazwisko);
+				doc.AddElement(etd + "Nazwisko", P10b_Nazwisko);
 
-				root.AddElement(etd + "DataUrodzenia", P10c_DataUrodzenia.ToString("yyyy-MM-dd"));
+				doc.AddElement(etd + "DataUrodzenia", P10c_DataUrodzenia.ToString("yyyy-MM-dd"));
 
-				root.CloseElement();//OsobaFizyczna
+				doc.CloseElement();//OsobaFizyczna
 			}
 
-			root.CloseElement();//Podmiot1
+			doc.CloseElement();//Podmiot1
 
-			root.StartElement(def + "Podmiot2");
-			root.AddAttribute("rola", "Podatnik");
+			doc.StartElement(def + "Podmiot2");
+			doc.AddAttribute("rola", "Podatnik");
 
-			root.StartElement(def + "OsobaFizyczna");
+			doc.StartElement(def + "OsobaFizyczna");
 
 			//NIP podatnika
 			if (!String.IsNullOrEmpty(P12_Pesel)) {
-				root.AddElement(etd + "PESEL", P12_Pesel);
+				doc.AddElement(etd + "PESEL", P12_Pesel);
 			}
 			else {
-				root.AddElement(etd + "NIP", P12_Nip);
+				doc.AddElement(etd + "NIP", P12_Nip);
 			}
 
 			//ImiePierwsze
-			root.AddElement(etd + "ImiePierwsze", P17_Imie);
+			doc.AddElement(etd + "ImiePierwsze", P17_Imie);
 
 			//NazwaPodatnika
-			root.AddElement(etd + "Nazwisko", P16_Nazwisko);
+			doc.AddElement(etd + "Nazwisko", P16_Nazwisko);
 
-			root.AddElement(etd + "DataUrodzenia", P18_DataUrodzenia.ToString("yyyy-MM-dd"));
+			doc.AddElement(etd + "DataUrodzenia", P18_DataUrodzenia.ToString("yyyy-MM-dd"));
 
 			// The foreign identifier trio is written as a unit whenever any one of the three is
 			// set. Unset members are then emitted empty, or as 0 for the kind.
@@ -504,13 +504,13 @@ namespace BrineNor.eDek.FormLib.Forms {
 				P14_RodzajZagranicznegoNIPu != 0 ||
 				String.IsNullOrEmpty(P15_KrajWydaniaZagranicznegoNIPu) == false) {
 
-				root.AddElement(def + "NrId", new XAttribute("poz", "P_13"), P13_ZagranicznyNIP);
-				root.AddElement(def + "RodzajNrId", new XAttribute("poz", "P_14"), P14_RodzajZagranicznegoNIPu);
-				root.AddElement(def + "KodKrajuWydania", new XAttribute("poz", "P_15A"), P15_KrajWydaniaZagranicznegoNIPu);
+				doc.AddElement(def + "NrId", new XAttribute("poz", "P_13"), P13_ZagranicznyNIP);
+				doc.AddElement(def + "RodzajNrId", new XAttribute("poz", "P_14"), P14_RodzajZagranicznegoNIPu);
+				doc.AddElement(def + "KodKrajuWydania", new XAttribute("poz", "P_15A"), P15_KrajWydaniaZagranicznegoNIPu);
 
 			}
 
-			root.CloseElement();//OsobaFizyczna
+			doc.CloseElement();//OsobaFizyczna
 
 			// The address block is written if any address field is set. KodKraju and Miejscowosc
 			// are then always emitted, even when they are empty.
@@ -526,35 +526,35 @@ namespace BrineNor.eDek.FormLib.Forms {
 
 				//AdresZamieszkania
 
-				root.StartElement(def + "AdresZamieszkania");
-				root.AddAttribute("rodzajAdresu", "RAD");
+				doc.StartElement(def + "AdresZamieszkania");
+				doc.AddAttribute("rodzajAdresu", "RAD");
 
-				root.AddElement(def + "KodKraju", new XAttribute("poz", "P_19A"), P19_KrajKod);
-				if (String.IsNullOrEmpty(P20_Wojewodztwo) == false) root.AddElement(def + "Wojewodztwo", P20_Wojewodztwo);
-				if (String.IsNullOrEmpty(P21_Powiat) == false) root.AddElement(def + "Powiat", P21_Powiat);
-				if (String.IsNullOrEmpty(P22_Gmina) == false) root.AddElement(def + "Gmina", P22_Gmina);
-				if (String.IsNullOrEmpty(P23_Ulica) == false) root.AddElement(def + "Ulica", new XAttribute("poz", "P_23"), P23_Ulica);
-				if (String.IsNullOrEmpty(P24_NrDomu) == false) root.AddElement(def + "NrDomu", new XAttribute("poz", "P_24"), P24_NrDomu);
-				if (String.IsNullOrEmpty(P25_NrLokalu) == false) root.AddElement(def + "NrLokalu", new XAttribute("poz", "P_25"), P25_NrLokalu);
-				root.AddElement(def + "Miejscowosc", new XAttribute("poz", "P_26"), P26_Miejscowosc);
-				if (String.IsNullOrEmpty(P27_KodPocztowy) == false) root.AddElement(def + "KodPocztowy", new XAttribute("poz", "P_27"), P27_KodPocztowy);
+				doc.AddElement(def + "KodKraju", new XAttribute("poz", "P_19A"), P19_KrajKod);
+				if (String.IsNullOrEmpty(P20_Wojewodztwo) == false) doc.AddElement(def + "Wojewodztwo", P20_Wojewodztwo);
+				if (String.IsNullOrEmpty(P21_Powiat) == false) doc.AddElement(def + "Powiat", P21_Powiat);
+				if (String.IsNullOrEmpty(P22_Gmina) == false) doc.AddElement(def + "Gmina", P22_Gmina);
+				if (String.IsNullOrEmpty(P23_Ulica) == false) doc.AddElement(def + "Ulica", new XAttribute("poz", "P_23"), P23_Ulica);
+				if (String.IsNullOrEmpty(P24_NrDomu) == false) doc.AddElement(def + "NrDomu", new XAttribute("poz", "P_24"), P24_NrDomu);
+				if (String.IsNullOrEmpty(P25_NrLokalu) == false) doc.AddElement(def + "NrLokalu", new XAttribute("poz", "P_25"), P25_NrLokalu);
+				doc.AddElement(def + "Miejscowosc", new XAttribute("poz", "P_26"), P26_Miejscowosc);
+				if (String.IsNullOrEmpty(P27_KodPocztowy) == false) doc.AddElement(def + "KodPocztowy", new XAttribute("poz", "P_27"), P27_KodPocztowy);
 
-				root.CloseElement();//AdresZamieszkania
+				doc.CloseElement();//AdresZamieszkania
 
 			}
 
 
-			root.CloseElement(); //Podmiot2
+			doc.CloseElement(); //Podmiot2
 
 
 
-			root.StartElement(def + "PozycjeSzczegolowe");
+			doc.StartElement(def + "PozycjeSzczegolowe");
 
 			// P_5 is omitted for zero or negative values. On parse, a missing P_5 reads back as
 			// whatever GetElementAsInt returns for an absent element.
-			if (P05_NumerInformacji > 0) root.AddElement(def + "P_5", P05_NumerInformacji);
+			if (P05_NumerInformacji > 0) doc.AddElement(def + "P_5", P05_NumerInformacji);
 
-			root.AddElement(def + "P_11", P11_RodzajObowiazkuPodatkowego);
+			doc.AddElement(def + "P_11", P11_RodzajObowiazkuPodatkowego);
 
 
 			// This group is skipped only when P28 is outside 1–4 and P29–P35 are all zero. P_28
@@ -567,18 +567,18 @@ namespace BrineNor.eDek.FormLib.Forms {
 			}
 			else {
 				if (P28_Koszty == 1 || P28_Koszty == 2 || P28_Koszty == 3 || P28_Koszty == 4)
-					root.AddElement(def + "P_28", P28_Koszty);
+					doc.AddElement(def + "P_28", P28_Koszty);
 
-				root.AddElement(def + "P_29", P29);
-				if (P30 != Decimal.Zero) root.AddElement(def + "P_30", P30);
-				root.AddElement(def + "P_31", P31);
-				if (P32 != Decimal.Zero) root.AddElement(def + "P_32", P32);
-				root.AddElement(def + "P_33", P33);
+				doc.AddElement(def + "P_29", P29);
+				if (P30 != Decimal.Zero) doc.AddElement(def + "P_30", P30);
+				doc.AddElement(def + "P_31", P31);
+				if (P32 != Decimal.Zero) doc.AddElement(def + "P_32", P32);
+				doc.AddElement(def + "P_33", P33);
 				// P_34 and P_35 are written as a pair when either is non-zero. The same paired
 				// pattern is used for P_41/P_42, P_62/P_63 and P_76–P_81 below.
 				if (P34 != Decimal.Zero || P35 != Decimal.Zero) {
-					root.AddElement(def + "P_34", P34);
-					root.AddElement(def + "P_35", P35);
+					doc.AddElement(def + "P_34", P34);
+					doc.AddElement(def + "P_35", P35);
 				}
 			}
 
@@ -587,14 +587,14 @@ namespace BrineNor.eDek.FormLib.Forms {
 				//jeżeli nie ma żadnych danych o darowiznach
 			}
 			else {
-				root.AddElement(def + "P_36", P36);
-				if (P37 != Decimal.Zero) root.AddElement(def + "P_37", P37);
-				root.AddElement(def + "P_38", P38);
-				if (P39 != Decimal.Zero) root.AddElement(def + "P_39", P39);
-				root.AddElement(def + "P_40", P40);
+				doc.AddElement(def + "P_36", P36);
+				if (P37 != Decimal.Zero) doc.AddElement(def + "P_37", P37);
+				doc.AddElement(def + "P_38", P38);
+				if (P39 != Decimal.Zero) doc.AddElement(def + "P_39", P39);
+				doc.AddElement(def + "P_40", P40);
 				if (P41 != Decimal.Zero || P42 != Decimal.Zero) {
-					root.AddElement(def + "P_41", P41);
-					root.AddElement(def + "P_42", P42);
+					doc.AddElement(def + "P_41", P41);
+					doc.AddElement(def + "P_42", P42);
 				}
 			}
 
@@ -604,52 +604,52 @@ namespace BrineNor.eDek.FormLib.Forms {
 				//jeżeli nie ma żadnych danych o darowiznach
 			}
 			else {
-				root.AddElement(def + "P_43", P43);
-				root.AddElement(def + "P_44", P44);
-				if (P45 != Decimal.Zero) root.AddElement(def + "P_45", P45);
-				root.AddElement(def + "P_46", P46);
+				doc.AddElement(def + "P_43", P43);
+				doc.AddElement(def + "P_44", P44);
+				if (P45 != Decimal.Zero) doc.AddElement(def + "P_45", P45);
+				doc.AddElement(def + "P_46", P46);
 			}
 
 			if (P47 == Decimal.Zero && P48 == Decimal.Zero && P49 == Decimal.Zero && P50 == Decimal.Zero) {
 				//jeżeli nie ma żadnych danych o nieodpłatnych świadczeniach
 			}
 			else {
-				root.AddElement(def + "P_47", P47);
-				if (P48 != Decimal.Zero) root.AddElement(def + "P_48", P48);
-				root.AddElement(def + "P_49", P49);
-				root.AddElement(def + "P_50", P50);
+				doc.AddElement(def + "P_47", P47);
+				if (P48 != Decimal.Zero) doc.AddElement(def + "P_48", P48);
+				doc.AddElement(def + "P_49", P49);
+				doc.AddElement(def + "P_50", P50);
 			}
 
 			if (P51 == Decimal.Zero && P52 == Decimal.Zero && P53 == Decimal.Zero && P54 == Decimal.Zero) {
 				//jeżeli nie ma żadnych danych o dietach
 			}
 			else {
-				root.AddElement(def + "P_51", P51);
-				if (P52 != Decimal.Zero) root.AddElement(def + "P_52", P52);
-				root.AddElement(def + "P_53", P53);
-				root.AddElement(def + "P_54", P54);
+				doc.AddElement(def + "P_51", P51);
+				if (P52 != Decimal.Zero) doc.AddElement(def + "P_52", P52);
+				doc.AddElement(def + "P_53", P53);
+				doc.AddElement(def + "P_54", P54);
 			}
 
 			if (P55 == Decimal.Zero && P56 == Decimal.Zero && P57 == Decimal.Zero && P58 == Decimal.Zero) {
 				//jeżeli nie ma żadnych danych o odliczeniach
 			}
 			else {
-				root.AddElement(def + "P_55", P55);
-				if (P56 != Decimal.Zero) root.AddElement(def + "P_56", P56);
-				root.AddElement(def + "P_57", P57);
-				root.AddElement(def + "P_58", P58);
+				doc.AddElement(def + "P_55", P55);
+				if (P56 != Decimal.Zero) doc.AddElement(def + "P_56", P56);
+				doc.AddElement(def + "P_57", P57);
+				doc.AddElement(def + "P_58", P58);
 			}
 
 			if (P59 == Decimal.Zero && P60 == Decimal.Zero && P61 == Decimal.Zero && P62 == Decimal.Zero && P63 == Decimal.Zero) {
 				//jeżeli nie ma żadnych danych o przychodach
 			}
 			else {
-				root.AddElement(def + "P_59", P59);
-				root.AddElement(def + "P_60", P60);
-				root.AddElement(def + "P_61", P61);
+				doc.AddElement(def + "P_59", P59);
+				doc.AddElement(def + "P_60", P60);
+				doc.AddElement(def + "P_61", P61);
 				if (P62 != Decimal.Zero || P63 != Decimal.Zero) {
-					root.AddElement(def + "P_62", P62);
-					root.AddElement(def + "P_63", P63);
+					doc.AddElement(def + "P_62", P62);
+					doc.AddElement(def + "P_63", P63);
 				}
 			}
 
@@ -657,11 +657,11 @@ namespace BrineNor.eDek.FormLib.Forms {
 				//jeżeli nie ma żadnych danych o zaliczkach
 			}
 			else {
-				root.AddElement(def + "P_64", P64);
-				if (P65 != Decimal.Zero) root.AddElement(def + "P_65", P65);
-				root.AddElement(def + "P_66", P66);
-				if (P67 != Decimal.Zero) root.AddElement(def + "P_67", P67);
-				root.AddElement(def + "P_68", P68);
+				doc.AddElement(def + "P_64", P64);
+				if (P65 != Decimal.Zero) doc.AddElement(def + "P_65", P65);
+				doc.AddElement(def + "P_66", P66);
+				if (P67 != Decimal.Zero) doc.AddElement(def + "P_67", P67);
+				doc.AddElement(def + "P_68", P68);
 			}
 
 			// This guard tests P69–P74, but P75 belongs to the next group and is checked there.
@@ -670,12 +670,12 @@ namespace BrineNor.eDek.FormLib.Forms {
 				//jeżeli nie ma żadnych danych o potrąceniach
 			}
 			else {
-				if (P69 != Decimal.Zero) root.AddElement(def + "P_69", P69);
-				if (P70 != Decimal.Zero) root.AddElement(def + "P_70", P70);
-				if (P71 != Decimal.Zero) root.AddElement(def + "P_71", P71);
-				if (P72 != Decimal.Zero) root.AddElement(def + "P_72", P72);
-				if (P73 != Decimal.Zero) root.AddElement(def + "P_73", P73);
-				if (P74 != Decimal.Zero) root.AddElement(def + "P_74", P74);
+				if (P69 != Decimal.Zero) doc.AddElement(def + "P_69", P69);
+				if (P70 != Decimal.Zero) doc.AddElement(def + "P_70", P70);
+				if (P71 != Decimal.Zero) doc.AddElement(def + "P_71", P71);
+				if (P72 != Decimal.Zero) doc.AddElement(def + "P_72", P72);
+				if (P73 != Decimal.Zero) doc.AddElement(def + "P_73", P73);
+				if (P74 != Decimal.Zero) doc.AddElement(def + "P_74", P74);
 			}
 
 			// Each month string is paired with an amount. The pair is written when either of them
@@ -685,44 +685,44 @@ namespace BrineNor.eDek.FormLib.Forms {
 				//jeżeli nie ma żadnych danych o składkach
 			}
 			else {
-				if (P75 != Decimal.Zero) root.AddElement(def + "P_75", P75);
+				if (P75 != Decimal.Zero) doc.AddElement(def + "P_75", P75);
 				if (String.IsNullOrEmpty(P76) == false || P77 != Decimal.Zero) {
-					root.AddElement(def + "P_76", P76);
-					root.AddElement(def + "P_77", P77);
+					doc.AddElement(def + "P_76", P76);
+					doc.AddElement(def + "P_77", P77);
 				}
 				if (String.IsNullOrEmpty(P78) == false || P79 != Decimal.Zero) {
-					root.AddElement(def + "P_78", P78);
-					root.AddElement(def + "P_79", P79);
+					doc.AddElement(def + "P_78", P78);
+					doc.AddElement(def + "P_79", P79);
 				}
 				if (String.IsNullOrEmpty(P80) == false || P81 != Decimal.Zero) {
-					root.AddElement(def + "P_80", P80);
-					root.AddElement(def + "P_81", P81);
+					doc.AddElement(def + "P_80", P80);
+					doc.AddElement(def + "P_81", P81);
 				}
-				root.AddElement(def + "P_82", P82);
+				doc.AddElement(def + "P_82", P82);
 			}
 
 			// P_83 to P_85 stand alone and are each written only when non-zero.
-			if (P83 != Decimal.Zero) root.AddElement(def + "P_83", P83);
-			if (P84 != Decimal.Zero) root.AddElement(def + "P_84", P84);
-			if (P85 != Decimal.Zero) root.AddElement(def + "P_85", P85);
+			if (P83 != Decimal.Zero) doc.AddElement(def + "P_83", P83);
+			if (P84 != Decimal.Zero) doc.AddElement(def + "P_84", P84);
+			if (P85 != Decimal.Zero) doc.AddElement(def + "P_85", P85);
 			if (P86 == Decimal.Zero && P87 == Decimal.Zero && P88 == Decimal.Zero) {
 				//jeżeli nie ma żadnych danych o składkach
 			}
 			else {
-				root.AddElement(def + "P_86", P86);
-				if (P87 != Decimal.Zero) root.AddElement(def + "P_87", P87);
-				if (P88 != Decimal.Zero) root.AddElement(def + "P_88", P88);
+				doc.AddElement(def + "P_86", P86);
+				if (P87 != Decimal.Zero) doc.AddElement(def + "P_87", P87);
+				if (P88 != Decimal.Zero) doc.AddElement(def + "P_88", P88);
 			}
 
 			// P_89 is always written, including 0.
-			root.AddElement(def + "P_89", P89_PITR);
+			doc.AddElement(def + "P_89", P89_PITR);
 
-			root.CloseElement();//PozycjeSzczegolowe
+			doc.CloseElement();//PozycjeSzczegolowe
 
 			// Pouczenie is always written with the value 1.
-			root.AddElement(def + "Pouczenie", 1);
+			doc.AddElement(def + "Pouczenie", 1);
 
-			return root.root;
+			return doc.root;
 		}
 
 
@@ -893,107 +893,107 @@ namespace BrineNor.eDek.FormLib.Forms {
 		/// giving surname before first name. P06 and P19 names are not exported.
 		/// </summary>
 		public override string ToCsvString() {
-			CsvWriter sb = new CsvWriter();
+			CsvWriter csv = new CsvWriter();
 
-			sb.AppendField(P01_Nip);
-			sb.AppendField(P01_Pesel);
-			sb.AppendField(P04_Rok);
-			sb.AppendField(P05_NumerInformacji);
-			sb.AppendField(P06_UrzadSkarbowyKod);
-			sb.AppendField(P07_Cel);
-			sb.AppendField(P08_RodzajPlatnika);
-			sb.AppendField(P09_Nazwa);
-			sb.AppendField(P10b_Nazwisko);
-			sb.AppendField(P10a_Imie);
-			sb.AppendField(P10c_DataUrodzenia);
-			sb.AppendField(P11_RodzajObowiazkuPodatkowego);
-			sb.AppendField(P12_Nip);
-			sb.AppendField(P12_Pesel);
-			sb.AppendField(P13_ZagranicznyNIP);
-			sb.AppendField(P14_RodzajZagranicznegoNIPu);
-			sb.AppendField(P15_KrajWydaniaZagranicznegoNIPu);
-			sb.AppendField(P16_Nazwisko);
-			sb.AppendField(P17_Imie);
-			sb.AppendField(P18_DataUrodzenia);
-			sb.AppendField(P19_KrajKod);
-			sb.AppendField(P20_Wojewodztwo);
-			sb.AppendField(P21_Powiat);
-			sb.AppendField(P22_Gmina);
-			sb.AppendField(P23_Ulica);
-			sb.AppendField(P24_NrDomu);
-			sb.AppendField(P25_NrLokalu);
-			sb.AppendField(P26_Miejscowosc);
-			sb.AppendField(P27_KodPocztowy);
-			sb.AppendField(P28_Koszty);
-			sb.AppendField(P29);
-			sb.AppendField(P30);
-			sb.AppendField(P31);
-			sb.AppendField(P32);
-			sb.AppendField(P33);
-			sb.AppendField(P34);
-			sb.AppendField(P35);
-			sb.AppendField(P36);
-			sb.AppendField(P37);
-			sb.AppendField(P38);
-			sb.AppendField(P39);
-			sb.AppendField(P40);
-			sb.AppendField(P41);
-			sb.AppendField(P42);
-			sb.AppendField(P43);
-			sb.AppendField(P44);
-			sb.AppendField(P45);
-			sb.AppendField(P46);
-			sb.AppendField(P47);
-			sb.AppendField(P48);
-			sb.AppendField(P49);
-			sb.AppendField(P50);
-			sb.AppendField(P51);
-			sb.AppendField(P52);
-			sb.AppendField(P53);
-			sb.AppendField(P54);
-			sb.AppendField(P55);
-			sb.AppendField(P56);
-			sb.AppendField(P57);
-			sb.AppendField(P58);
-			sb.AppendField(P59);
-			sb.AppendField(P60);
-			sb.AppendField(P61);
-			sb.AppendField(P62);
-			sb.AppendField(P63);
-			sb.AppendField(P64);
-			sb.AppendField(P65);
-			sb.AppendField(P66);
-			sb.AppendField(P67);
-			sb.AppendField(P68);
-			sb.AppendField(P69);
-			sb.AppendField(P70);
-			sb.AppendField(P71);
-			sb.AppendField(P72);
-			sb.AppendField(P73);
-			sb.AppendField(P74);
-			sb.AppendField(P75);
-			sb.AppendField(P76);
-			sb.AppendField(P77);
-			sb.AppendField(P78);
-			sb.AppendField(P79);
-			sb.AppendField(P80);
-			sb.AppendField(P81);
-			sb.AppendField(P82);
-			sb.AppendField(P83);
-			sb.AppendField(P84);
-			sb.AppendField(P85);
-			sb.AppendField(P86);
-			sb.AppendField(P87);
-			sb.AppendField(P88);
-			sb.AppendField(P89_PITR);
-			sb.AppendField(P90_Imie);
-			sb.AppendField(P90_Nazwisko);
-			sb.AppendField(P90_Stanowisko);
-			sb.AppendField(P91_Imie);
-			sb.AppendField(P91_Nazwisko);
-			sb.AppendField(P91_Stanowisko);
+			csv.AppendField(P01_Nip);
+			csv.AppendField(P01_Pesel);
+			csv.AppendField(P04_Rok);
+			csv.AppendField(P05_NumerInformacji);
+			csv.AppendField(P06_UrzadSkarbowyKod);
+			csv.AppendField(P07_Cel);
+			csv.AppendField(P08_RodzajPlatnika);
+			csv.AppendField(P09_Nazwa);
+			csv.AppendField(P10b_Nazwisko);
+			csv.AppendField(P10a_Imie);
+			csv.AppendField(P10c_DataUrodzenia);
+			csv.AppendField(P11_RodzajObowiazkuPodatkowego);
+			csv.AppendField(P12_Nip);
+			csv.AppendField(P12_Pesel);
+			csv.AppendField(P13_ZagranicznyNIP);
+			csv.AppendField(P14_RodzajZagranicznegoNIPu);
+			csv.AppendField(P15_KrajWydaniaZagranicznegoNIPu);
+			csv.AppendField(P16_Nazwisko);
+			csv.AppendField(P17_Imie);
+			csv.AppendField(P18_DataUrodzenia);
+			csv.AppendField(P19_KrajKod);
+			csv.AppendField(P20_Wojewodztwo);
+			csv.AppendField(P21_Powiat);
+			csv.AppendField(P22_Gmina);
+			csv.AppendField(P23_Ulica);
+			csv.AppendField(P24_NrDomu);
+			csv.AppendField(P25_NrLokalu);
+			csv.AppendField(P26_Miejscowosc);
+			csv.AppendField(P27_KodPocztowy);
+			csv.AppendField(P28_Koszty);
+			csv.AppendField(P29);
+			csv.AppendField(P30);
+			csv.AppendField(P31);
+			csv.AppendField(P32);
+			csv.AppendField(P33);
+			csv.AppendField(P34);
+			csv.AppendField(P35);
+			csv.AppendField(P36);
+			csv.AppendField(P37);
+			csv.AppendField(P38);
+			csv.AppendField(P39);
+			csv.AppendField(P40);
+			csv.AppendField(P41);
+			csv.AppendField(P42);
+			csv.AppendField(P43);
+			csv.AppendField(P44);
+			csv.AppendField(P45);
+			csv.AppendField(P46);
+			csv.AppendField(P47);
+			csv.AppendField(P48);
+			csv.AppendField(P49);
+			csv.AppendField(P50);
+			csv.AppendField(P51);
+			csv.AppendField(P52);
+			csv.AppendField(P53);
+			csv.AppendField(P54);
+			csv.AppendField(P55);
+			csv.AppendField(P56);
+			csv.AppendField(P57);
+			csv.AppendField(P58);
+			csv.AppendField(P59);
+			csv.AppendField(P60);
+			csv.AppendField(P61);
+			csv.AppendField(P62);
+			csv.AppendField(P63);
+			csv.AppendField(P64);
+			csv.AppendField(P65);
+			csv.AppendField(P66);
+			csv.AppendField(P67);
+			csv.AppendField(P68);
+			csv.AppendField(P69);
+			csv.AppendField(P70);
+			csv.AppendField(P71);
+			csv.AppendField(P72);
+			csv.AppendField(P73);
+			csv.AppendField(P74);
+			csv.AppendField(P75);
+			csv.AppendField(P76);
+			csv.AppendField(P77);
+			csv.AppendField(P78);
+			csv.AppendField(P79);
+			csv.AppendField(P80);
+			csv.AppendField(P81);
+			csv.AppendField(P82);
+			csv.AppendField(P83);
+			csv.AppendField(P84);
+			csv.AppendField(P85);
+			csv.AppendField(P86);
+			csv.AppendField(P87);
+			csv.AppendField(P88);
+			csv.AppendField(P89_PITR);
+			csv.AppendField(P90_Imie);
+			csv.AppendField(P90_Nazwisko);
+			csv.AppendField(P90_Stanowisko);
+			csv.AppendField(P91_Imie);
+			csv.AppendField(P91_Nazwisko);
+			csv.AppendField(P91_Stanowisko);
 
-			return sb.ToString();
+			return csv.ToString();
 		}
 
 
