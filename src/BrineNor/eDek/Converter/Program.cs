@@ -11,7 +11,7 @@ namespace BrineNor.eDek.Converter
     {
         /// <summary>
         /// Full path with a wildcard file name, e.g. C:\in\*.xml; split into folder and pattern in
-        /// DoIt.
+        /// ConvertFiles.
         /// </summary>
         static string inFiles; // -i
         static string outFolder; // -o
@@ -37,7 +37,7 @@ namespace BrineNor.eDek.Converter
                 return;
             }
             // Checks only the folder part of -i; a file pattern that matches nothing still reaches
-            // DoIt and reports zero files.
+            // ConvertFiles and reports zero files.
             if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(inFiles)))
             {
                 System.Console.WriteLine("Podany folder źródłowy \"{0}\" nie istnieje.", System.IO.Path.GetDirectoryName(inFiles));
@@ -48,14 +48,14 @@ namespace BrineNor.eDek.Converter
                 System.Console.WriteLine("Podany folder docelowy \"{0}\" nie istnieje.", outFolder);
                 return;
             }
-            DoIt();
+            ConvertFiles();
         }
 
         /// <summary>
         /// A failure on one file is caught and reported so the rest of the batch still runs; only
         /// successful saves count as converted.
         /// </summary>
-        private static void DoIt()
+        private static void ConvertFiles()
         {
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(System.IO.Path.GetDirectoryName(inFiles));
             string pattern = System.IO.Path.GetFileName(inFiles);
