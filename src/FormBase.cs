@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 
 namespace BrineNor.eDek.FormLib
@@ -40,20 +42,28 @@ namespace BrineNor.eDek.FormLib
             return result;
         }
         /// <summary>
+        /// The public read/write properties, in declaration order, that GenXml, ParseXml and
+        /// ToCsvString map.
+        /// </summary>
+        IEnumerable<PropertyInfo> MappedProperties()
+        {
+            return GetType().GetProperties().Where(p => p.CanRead && p.CanWrite);
+        }
+        /// <summary>
         /// Maps the form's public read/write properties by name, in declaration order: one child
         /// element per property under an element named after the class.
         /// </summary>
         protected virtual XElement GenXml()
         {
             return new XElement(GetType().Name,
-                GetType().GetProperties().Where(p => p.CanRead && p.CanWrite)
+                MappedProperties()
                     .Select(p => new { p.Name, Value = p.GetValue(this) })
                     .Where(p => p.Value != null)
                     .Select(p => new XElement(p.Name, p.Value)));
         }
         protected virtual void ParseXml(XElement xdoc)
         {
-            foreach (var p in GetType().GetProperties().Where(p => p.CanRead && p.CanWrite))
+            foreach (var p in MappedProperties())
             {
                 XElement xe = xdoc.Element(p.Name);
                 if (xe == null)
@@ -71,7 +81,7 @@ namespace BrineNor.eDek.FormLib
         public virtual string ToCsvString()
         {
             var c = new CsvWriter();
-            foreach (var p in GetType().GetProperties().Where(p => p.CanRead && p.CanWrite))
+            foreach (var p in MappedProperties())
             {
                 object v = p.GetValue(this);
                 if (v is int)
